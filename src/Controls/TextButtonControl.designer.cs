@@ -1,0 +1,23 @@
+using DevExpress.XtraEditors.DXErrorProvider;
+
+namespace SR300.Controls
+{
+    partial class TextButtonControl
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.ComponentModel;
+
+namespace SR300.Controls
+{
+    partial class TextControlRegex
+    {
+
+        private System.ComponentModel.IContainer components = null;
+
+        public TextControlRegex(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null) 
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+
+    }
+}
