@@ -1,8 +1,7 @@
-using SR300.Komunikacja.DataSet;
 using SR300.Komunikacja;
 using System.Linq;
 using System.Text;
-using _SR300 = SR300.Properties;
+using static SR300._SR300;
 
 namespace SR300
 {
@@ -37,7 +36,7 @@ namespace SR300
            // any per-input rule.
            INPUT_ZASILACZ_ZANIK_SIECI();
            INPUT_RESET();
-           foreach (ds.InputRow item in ds.Input.table)
+           foreach (ds.InputRow item in Input.table)
            {
                INPUT_NO_CONTROL_1_3(item);
                INPUT_DIGITAL_CONTROL(item);
@@ -55,7 +54,7 @@ namespace SR300
                }
            }
 
-           foreach (ds.InputRow item in ds.Input.tablePlytkaDodatkowa)
+           foreach (ds.InputRow item in Input.tablePlytkaDodatkowa)
            {
                INPUT_DIGITAL_CONTROL(item);
                INPUT_DIGITAL_NO_CONTROL(item);
@@ -77,11 +76,11 @@ namespace SR300
 
            // The AND relation rules for work confirmation go last, in a separate pass over both
            // boards. This places them after the output-confirmation records that run just above.
-           foreach (ds.InputRow item in ds.Input.table)
+           foreach (ds.InputRow item in Input.table)
            {
                INPUT_RELATION_AND(item);
            }
-           foreach (ds.InputRow item in ds.Input.tablePlytkaDodatkowa)
+           foreach (ds.InputRow item in Input.tablePlytkaDodatkowa)
            {
                INPUT_RELATION_AND(item);
            }
@@ -89,7 +88,7 @@ namespace SR300
            // The text dump is written only when this setting is on. It overwrites Input.txt in the
            // application folder on every run, and the StringBuilder is written through its
            // ToString.
-           if (_SR300.Settings.Default.KonfiguracjaPlik)
+           if (Properties.Settings.Default.KonfiguracjaPlik)
            {
                using (System.IO.StreamWriter outputFile = new System.IO.StreamWriter(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Input.txt")))
                {
@@ -205,19 +204,19 @@ namespace SR300
        {
            if (item.StrefaBytowa1)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa2)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa3)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_3, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_3, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa4)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_4, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_4, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
        }
 
@@ -257,30 +256,30 @@ namespace SR300
                outputText.AppendLine(AddInput(TZoneId.ZONE_ID_FIRE_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_2, EInputState.InputStateIdle, TInputsRelation.RELATION_OR, TEventId.EV_ID_SUMMARY_FAULT));
            }
 
-           if (_SR300.Settings.Default.PlytkaDodatkowa_5)
+           if (_SR300.PlytkaDodatkowa_5)
            {
                if (item.ID == 0)
                {
-                   if (_SR300.Settings.Default.TYP_KONFIGURACJI == 1 || _SR300.Settings.Default.TYP_KONFIGURACJI == 2)
+                   if (_SR300.TYP_KONFIGURACJI == 1 || _SR300.TYP_KONFIGURACJI == 2)
                    {
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                    }
-                   else if (_SR300.Settings.Default.TYP_KONFIGURACJI == 3
-                       || _SR300.Settings.Default.TYP_KONFIGURACJI == 4
-                       || _SR300.Settings.Default.TYP_KONFIGURACJI == 5
-                       || _SR300.Settings.Default.TYP_KONFIGURACJI == 6)
+                   else if (_SR300.TYP_KONFIGURACJI == 3
+                       || _SR300.TYP_KONFIGURACJI == 4
+                       || _SR300.TYP_KONFIGURACJI == 5
+                       || _SR300.TYP_KONFIGURACJI == 6)
                    {
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                    }
-                   else if (_SR300.Settings.Default.TYP_KONFIGURACJI == 7)
+                   else if (_SR300.TYP_KONFIGURACJI == 7)
                    {
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_3, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                    }
-                   else if (_SR300.Settings.Default.TYP_KONFIGURACJI == 8
-                       || _SR300.Settings.Default.TYP_KONFIGURACJI == 9)
+                   else if (_SR300.TYP_KONFIGURACJI == 8
+                       || _SR300.TYP_KONFIGURACJI == 9)
                    {
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
                        outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
@@ -313,19 +312,19 @@ namespace SR300
        {
            if (item.StrefaBytowa1)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa2)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_2, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa3)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_3, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_3, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
            if (item.StrefaBytowa4)
            {
-               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_4, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_ALARM_START : TEventId.EV_ID_VENTILATION_ALARM_STOP));
+               outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_4, GetInput(item.ID), (item.Inwersja ? EInputState.InputStateWorkingCD : EInputState.InputStateIdle), TInputsRelation.RELATION_OR, start ? TEventId.EV_ID_VENTILATION_OPEN : TEventId.EV_ID_VENTILATION_CLOSE));
            }
        }
 
@@ -403,10 +402,10 @@ namespace SR300
        /// </summary>
        private static void INPUT_ZASILACZ_ZANIK_SIECI()
        {
-           foreach (ds.InputRow item in ds.Input.table)
+           foreach (ds.InputRow item in Input.table)
            {
                if (item.ID == 2)
-               switch (_SR300.Settings.Default.StrefyBytowe)
+               switch (_SR300.StrefyBytowe)
                {
                        
                    case (1):
@@ -432,7 +431,7 @@ namespace SR300
 
        private static void INPUT_STACJA_POGODY()
        {
-           if (_SR300.Settings.Default.PlytkaDodatkowa_5)
+           if (_SR300.PlytkaDodatkowa_5)
            {
                outputText.AppendLine(AddInput(TZoneId.ZONE_ID_VENTILATION_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_1, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_VENTILATION_SENSOR_ACTIVE));
            }
@@ -444,7 +443,7 @@ namespace SR300
        /// </summary>
        private static void INPUT_OUTPUT_X_WORK_CONFIRMATION()
        {
-           foreach (ds.OutputRow item in ds.Output.table)
+           foreach (ds.OutputRow item in Output.table)
            {
                if (item.ID == 36)
                {
@@ -503,7 +502,7 @@ namespace SR300
        /// </summary>
        private static void INPUT_RESET()
        {
-           switch (_SR300.Settings.Default.StrefyPozarowe)
+           switch (_SR300.StrefyPozarowe)
            {
                case (1):
                    outputText.AppendLine(AddInput(TZoneId.ZONE_ID_FIRE_1, TInputsId.ID_INPUT_DIGITAL_NO_CONTROL_RESET_ACC, EInputState.InputStateWorking, TInputsRelation.RELATION_OR, TEventId.EV_ID_RESET_BUZZER)); break;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SR300.modbus;
 using SR300.Properties;
 
 // Klasa wyjścia

@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using _SR300;
+using static SR300._SR300;
 
 namespace SR300
 {

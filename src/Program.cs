@@ -50,6 +50,7 @@ namespace SR300
         // Stores the detected language in the settings, so later runs skip detection unless the
         // setting is cleared.
         SR300.Properties.Settings.Default.Lang = lang;
+        SR300.Properties.Settings.Default.Save();
       }
       // Resolves a neutral code such as "pl" or "en" to a specific culture, so the same object can
       // be used as both CurrentCulture and CurrentUICulture.

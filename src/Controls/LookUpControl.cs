@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using System.Linq;
 
-using SR300.DBContext;
 
 namespace SR300.Controls
 {

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
-using static SR300.Frame;
+using static SR300.Komunikacja.Frame;
 using static SR300.Komunikacja.Rozkaz;
 
 namespace SR300.Komunikacja

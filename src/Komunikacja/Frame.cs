@@ -1,15 +1,14 @@
 using SR300;
 using SR300.Functions;
 using SR300.Properties;
-using SR300.Typy_ramek;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 namespace SR300.Komunikacja {
     internal class Frame {
-        public static Queue<byte[]> QueueFrameSend;
-        public static Queue<byte> QueueFrameSendCopy;
+        public static Queue<byte[]> QueueFrameSend = new Queue<byte[]>();
+        public static Queue<byte> QueueFrameSendCopy = new Queue<byte>();
         public static bool inputOK = false;
         public static bool outputOK = false;
         public static bool configOK = false;

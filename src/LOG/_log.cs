@@ -1,4 +1,3 @@
-using SR300.Modbus.Commands;
 using SR300.Properties;
 using System;
 using System.Data;
