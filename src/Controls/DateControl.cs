@@ -113,7 +113,11 @@ namespace SR300.Controls
 
         public bool Validation()
         {
-            return true;
+            if (Date == DateEmpty && errProvider != null)
+            {
+                errProvider.SetError(this, errorText);
+            }
+            return !errProvider.HasErrors;
         }
 
         public DateControl(System.ComponentModel.IContainer container)

@@ -1794,5 +1794,95 @@ namespace SR300.Properties {
                 return ResourceManager.GetString("WORK_CONFIRMATION_CANNOT_BE_SELECTED_BECAUSE_IT_HAS_BEEN_USED_ON_OUTPUT0", resourceCulture);
             }
         }
+            
+        public static string COINCIDENCE {
+            get {
+                return ResourceManager.GetString("COINCIDENCE", resourceCulture);
+            }
+        }
+        
+        public static string DEMO_CONFIGURATION {
+            get {
+                return ResourceManager.GetString("DEMO_CONFIGURATION", resourceCulture);
+            }
+        }
+        
+        public static string EXTENSION_BOARD {
+            get {
+                return ResourceManager.GetString("EXTENSION_BOARD", resourceCulture);
+            }
+        }
+        
+        public static string FRAMES {
+            get {
+                return ResourceManager.GetString("FRAMES", resourceCulture);
+            }
+        }
+        
+        public static string GENERAL_FAILURE {
+            get {
+                return ResourceManager.GetString("GENERAL_FAILURE", resourceCulture);
+            }
+        }
+        
+        public static string HOLDERS_TYPE {
+            get {
+                return ResourceManager.GetString("HOLDERS_TYPE", resourceCulture);
+            }
+        }
+        
+        public static string INVERSION {
+            get {
+                return ResourceManager.GetString("INVERSION", resourceCulture);
+            }
+        }
+        
+        public static string NEW_CONFIGURATION {
+            get {
+                return ResourceManager.GetString("NEW_CONFIGURATION", resourceCulture);
+            }
+        }
+        
+        public static string OPEN_CONFIGURATION_FILE {
+            get {
+                return ResourceManager.GetString("OPEN_CONFIGURATION_FILE", resourceCulture);
+            }
+        }
+        
+        public static string PANEL {
+            get {
+                return ResourceManager.GetString("PANEL", resourceCulture);
+            }
+        }
+        
+        public static string PROGRAM_SETTINGS {
+            get {
+                return ResourceManager.GetString("PROGRAM_SETTINGS", resourceCulture);
+            }
+        }
+        
+        public static string READ {
+            get {
+                return ResourceManager.GetString("READ", resourceCulture);
+            }
+        }
+        
+        public static string RECORD_OK {
+            get {
+                return ResourceManager.GetString("RECORD_OK", resourceCulture);
+            }
+        }
+        
+        public static string REVERSE_POLARITY {
+            get {
+                return ResourceManager.GetString("REVERSE_POLARITY", resourceCulture);
+            }
+        }
+        
+        public static string VERSION {
+            get {
+                return ResourceManager.GetString("VERSION", resourceCulture);
+            }
+        }
     }
 }

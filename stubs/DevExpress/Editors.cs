@@ -177,28 +177,36 @@ namespace DevExpress.XtraEditors
     {
         public DateEdit()
         {
-            Picker.ValueChanged += (s, e) => EditorChanged(Picker.Value);
+            Picker.ValueChanged += (s, e) => { ApplyFormat(); EditorChanged(Picker.Value); };
         }
 
         protected override Control CreateEditor() { return new DateTimePicker { Format = DateTimePickerFormat.Short }; }
+
+        private void ApplyFormat()
+        {
+            Picker.Format = string.IsNullOrEmpty(Properties.DisplayFormat.FormatString) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom;
+            Picker.CustomFormat = Properties.DisplayFormat.FormatString;
+        }
+
+        /// <summary>Setting an empty text shows the editor blank until a date is chosen.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (!string.IsNullOrEmpty(value)) { base.Text = value; return; }
+                Picker.Format = DateTimePickerFormat.Custom;
+                Picker.CustomFormat = " ";
+            }
+        }
         protected DateTimePicker Picker { get { return (DateTimePicker)Editor; } }
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
         protected override RepositoryItemTextEdit CreateProperties() { return new RepositoryItemDateEdit(); }
 
         protected override void ShowValue(object value)
         {
+            ApplyFormat();
             if (value is DateTime d && d >= DateTimePicker.MinimumDateTime && d <= DateTimePicker.MaximumDateTime) Picker.Value = d;
-            if (!string.IsNullOrEmpty(Properties.DisplayFormat.FormatString))
-            {
-                Picker.Format = DateTimePickerFormat.Custom;
-                Picker.CustomFormat = Properties.DisplayFormat.FormatString;
-            }
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            Resync();
         }
 
         public DateTime DateTime { get { return EditValue is DateTime d ? d : DateTime.MinValue; } set { EditValue = value; } }

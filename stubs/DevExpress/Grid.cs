@@ -39,10 +39,6 @@ namespace DevExpress.XtraGrid
         {
             Controls.Add(Table);
             Table.DataError += (s, e) => e.ThrowException = false;
-            Table.CurrentCellDirtyStateChanged += (s, e) =>
-            {
-                if (Table.IsCurrentCellDirty && !(Table.CurrentCell is DataGridViewTextBoxCell)) Table.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            };
             Table.MouseMove += (s, e) => ToolTipController?.Query(this, e.Location);
         }
 
@@ -291,12 +287,52 @@ namespace DevExpress.XtraGrid.Views.Grid
                 t.MouseMove += (s, e) => MouseMove?.Invoke(this, e);
                 t.CellFormatting += Table_CellFormatting;
                 t.MouseUp += Table_MouseUp;
-                t.CellValueChanged += (s, e) =>
+                // Edits are written to the bound row here, and CellValueChanged raised, for each kind
+                // of cell: a click on a check box, a choice in a lookup list, the end of a text edit.
+                t.CellContentClick += (s, e) =>
                 {
-                    if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
-                        CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, Columns[t.Columns[e.ColumnIndex].Name], t[e.ColumnIndex, e.RowIndex].Value));
+                    if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                    var column = t.Columns[e.ColumnIndex];
+                    if (!(column is DataGridViewCheckBoxColumn) || column.ReadOnly) return;
+                    t.CancelEdit();
+                    SetValue(e.RowIndex, column.Name, !(GetDataRow(e.RowIndex)?[column.Name] is bool b && b));
+                };
+                t.EditingControlShowing += (s, e) =>
+                {
+                    if (!(e.Control is ComboBox combo)) return;
+                    combo.SelectionChangeCommitted -= Combo_SelectionChangeCommitted;
+                    combo.SelectionChangeCommitted += Combo_SelectionChangeCommitted;
+                };
+                t.CellEndEdit += (s, e) =>
+                {
+                    var column = t.Columns[e.ColumnIndex];
+                    if (column is DataGridViewTextBoxColumn && GetDataRow(e.RowIndex) is DataRow row)
+                    {
+                        row.EndEdit();
+                        CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, Columns[column.Name], row[column.Name]));
+                    }
                 };
             }
+        }
+
+        private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            var cell = Table.CurrentCell;
+            if (cell == null) return;
+            object value = ((ComboBox)sender).SelectedValue;
+            Table.CancelEdit();
+            Table.EndEdit();
+            SetValue(cell.RowIndex, cell.OwningColumn.Name, value);
+        }
+
+        private void SetValue(int rowHandle, string fieldName, object value)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            if (row == null) return;
+            row[fieldName] = value;
+            row.EndEdit();
+            Table.InvalidateRow(rowHandle);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, Columns[fieldName], value));
         }
 
         internal void Changed() { grid?.RefreshDataSource(); }
@@ -310,6 +346,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomDrawCell?.Invoke(this, new RowCellCustomDrawEventArgs(e.RowIndex, column, appearance));
             if (!appearance.BackColor.IsEmpty) e.CellStyle.BackColor = appearance.BackColor;
             if (!appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = appearance.ForeColor;
+            if (column?.ColumnEdit is RepositoryItemLookUpEditBase lookUp)
+            {
+                e.Value = lookUp.GetDisplayText(e.Value);
+                e.FormattingApplied = true;
+            }
         }
 
         private void Table_MouseUp(object sender, MouseEventArgs e)

@@ -172,6 +172,19 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; }
         public Size PopupFormMinSize { get; set; }
         public BestFitMode BestFitMode { get; set; }
+
+        /// <summary>The DisplayMember of the data source item whose ValueMember equals value.</summary>
+        public string GetDisplayText(object value)
+        {
+            var list = ListBindingHelper.GetList(DataSource) as System.Collections.IList;
+            if (list == null) return Convert.ToString(value);
+            var props = ListBindingHelper.GetListItemProperties(DataSource);
+            PropertyDescriptor valueProp = props[ValueMember], displayProp = props[DisplayMember];
+            foreach (object item in list)
+                if (valueProp != null && Equals(Convert.ToString(valueProp.GetValue(item)), Convert.ToString(value)))
+                    return Convert.ToString(displayProp?.GetValue(item));
+            return NullText;
+        }
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
