@@ -255,9 +255,11 @@ namespace DevExpress.XtraEditors
     {
         public LookUpEdit()
         {
-            Combo.SelectionChangeCommitted += (s, e) => EditorChanged(Combo.SelectedValue);
+            Combo.SelectedIndexChanged += (s, e) => { if (!binding) EditorChanged(Combo.SelectedValue); };
             Combo.Format += (s, e) => { if (e.ListItem == null) e.Value = Properties.NullText; };
         }
+
+        private bool binding;
 
         protected override Control CreateEditor() { return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }; }
         private ComboBox Combo { get { return (ComboBox)Editor; } }
@@ -270,10 +272,12 @@ namespace DevExpress.XtraEditors
             if (p.DataSource == null || string.IsNullOrEmpty(p.ValueMember) || string.IsNullOrEmpty(p.DisplayMember)) return;
             if (Combo.DataSource != p.DataSource)
             {
+                binding = true;
                 Combo.DataSource = null;
                 Combo.DisplayMember = p.DisplayMember;
                 Combo.ValueMember = p.ValueMember;
                 Combo.DataSource = p.DataSource;
+                binding = false;
             }
             Combo.MaxDropDownItems = Math.Max(1, p.DropDownRows);
             Resync();
@@ -281,7 +285,9 @@ namespace DevExpress.XtraEditors
 
         protected override void OnBindingContextChanged(EventArgs e)
         {
+            binding = true;
             base.OnBindingContextChanged(e);
+            binding = false;
             Resync();
         }
 
