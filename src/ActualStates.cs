@@ -509,7 +509,7 @@ namespace SR300 {
                         // Only the listed results 0, 1 and 2 get a motion text; any other masked
                         // value leaves the motion part empty, and the fault text from the bit
                         // checks above is still shown.
-                        switch ((byte)(State & 0x1111))
+                        switch ((byte)(State & 0x0F))
                         {
                             case 0: typPoteziometru = Properties.translations.STOPPED; break;
                             case 1: typPoteziometru = Properties.translations.IS_OPENING; break;

@@ -97,14 +97,16 @@ namespace SR300
             busy = true;
             try
             {
+                if (!OperationRunning)
+                {
+                    // Bytes that come with no operation running are dropped unread.
+                    byte b = 0;
+                    while (UartDriver.getByte(ref b)) { }
+                    return;
+                }
                 int received = Communication.QueueReceive.Count;
                 receiver.updatePacketCheck2();
                 if (Communication.QueueReceive.Count != received) lastActivity = DateTime.Now;
-                if (!OperationRunning)
-                {
-                    Communication.QueueReceive.Clear();
-                    return;
-                }
                 if (receiver.getPacketsReceived())
                 {
                     Frame.GetCommunication();

@@ -234,6 +234,12 @@ namespace DevExpress.XtraEditors
             if (!string.IsNullOrEmpty(Properties.Mask.EditMask)) Picker.CustomFormat = Properties.Mask.EditMask;
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Resync();
+        }
+
         public DateTime Time { get { return EditValue is DateTime d ? d : DateTime.MinValue; } set { EditValue = value; } }
 
         public event SpinEventHandler Spin;

@@ -27,7 +27,8 @@ namespace Panel
         private static readonly List<byte[]> settings = new List<byte[]>();
         private static readonly Dictionary<int, byte[]> schedules = new Dictionary<int, byte[]>();
         private static readonly byte[] inputStates = Enumerable.Repeat((byte)3, 45).ToArray();
-        private static readonly byte[] outputStates = new byte[35];
+        // Electric strikes (33, 34) are supervised: 3 is their idle state.
+        private static readonly byte[] outputStates = Enumerable.Range(0, 35).Select(i => (byte)(i == 33 || i == 34 ? 3 : 0)).ToArray();
         private static readonly List<byte[]> log = new List<byte[]>();
         private static uint logNumber = 1;
         private static TimeSpan clockOffset = TimeSpan.Zero;
