@@ -556,6 +556,10 @@ namespace SR300
                 case 7: case 8: return translations.SOUNDER_BEACON + " " + (id - 6);
                 case 9: case 10: return translations.LIGHT_BEACON + " " + (id - 8);
                 case 33: case 34: return translations.ELECTRIC_STRIKE + " ";
+                case 11: case 16: return translations.STANDBY_INDICATOR;
+                case 12: case 17: return translations.FAULT_INDICATOR;
+                case 13: case 15: case 18: case 20: return translations.FIRE_INDICATOR;
+                case 14: case 19: return translations.VENTILATION_INDICATOR;
                 case 36: case 37: case 38: case 39: return translations.ACTUATOR + " " + (id - 35);
             }
             return "";

@@ -31,28 +31,33 @@ namespace SR300
         public UstawieniaForm()
         {
             Text = translations.PROGRAM_SETTINGS;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             StartPosition = FormStartPosition.CenterParent;
             ds.ConfigParametersRow row = ConfigParameters.table[0];
 
-            var tabela = new TableLayoutPanel { ColumnCount = 6, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
-            foreach (string naglowek in new[] { "", translations.OPENING_TIME_IN_ALARM_AFTER_THIS_TIME_THERE_WILL_BE_SHORT_CLOSING_AND_REOPENING,
+            var tabela = new Panel { Dock = DockStyle.Fill };
+            string[] naglowki = { translations.OPENING_TIME_IN_ALARM_AFTER_THIS_TIME_THERE_WILL_BE_SHORT_CLOSING_AND_REOPENING,
                 translations.ACTUATOR_CLOSING_TIME_IN_SECONDS, translations.VentilationOpeningTimeInSeconds, translations.VentilationTimeInMinutes,
-                translations.ACTUATORS_SERVICE_MODE })
-                tabela.Controls.Add(new Label { Text = naglowek, AutoSize = false, Size = new Size(150, 45) });
+                translations.ACTUATORS_SERVICE_MODE };
+            for (int k = 0; k < naglowki.Length; k++)
+                tabela.Controls.Add(new Label { Text = naglowki[k], Location = new Point(110 + 160 * k, 8), Size = new Size(155, 48) });
             for (int n = 1; n <= _SR300.LiczbaSilownikow; n++)
             {
-                tabela.Controls.Add(new Label { Text = translations.ACTUATOR + " " + n, AutoSize = true });
+                int y = 30 + 30 * n;
+                tabela.Controls.Add(new Label { Text = translations.ACTUATOR + " " + n, Location = new Point(8, y + 3), AutoSize = true });
                 var spiny = new[] {
                     Spin(row["x" + n + "outputTimeAlarmOpeningSec"], 9999), Spin(row["x" + n + "outputTimeClosingSec"], 9999),
                     Spin(row["ventZone" + n + "maxVentilationTimeTenthSec"], 65535), Spin(row["timeVentilationZone" + n], 255) };
-                foreach (var spin in spiny) tabela.Controls.Add(spin);
+                for (int k = 0; k < spiny.Length; k++)
+                {
+                    spiny[k].Location = new Point(110 + 160 * k, y);
+                    tabela.Controls.Add(spiny[k]);
+                }
                 silowniki.Add(spiny);
-                var chb = new CheckEdit { Checked = GetBit(row.trybSerwisowy, n - 1), Width = 60, Height = 24 };
+                var chb = new CheckEdit { Checked = GetBit(row.trybSerwisowy, n - 1), Location = new Point(110 + 160 * 4, y), Size = new Size(40, 24) };
                 serwis.Add(chb);
                 tabela.Controls.Add(chb);
             }
+            ClientSize = new Size(930, 110 + 30 * _SR300.LiczbaSilownikow);
             lueUchwyty.Init(new Dictionary<int, string> { { 1, translations.STANDARD }, { 2, translations.REVERSIBLE } }, "", errProvider);
             lueUchwyty.EditValue = row.holdersType + 1;
             chbPolaryzacja.Checked = row.odwrotnaPolaryzacja != 0;
@@ -73,7 +78,7 @@ namespace SR300
 
         private SpinControl Spin(object value, int max)
         {
-            var spin = new SpinControl { Width = 90 };
+            var spin = new SpinControl { Width = 110 };
             spin.Init("", errProvider, RightToLeft: false, Value: value == DBNull.Value ? 0 : Convert.ToInt32(value), MaxValue: max);
             return spin;
         }

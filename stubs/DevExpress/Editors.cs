@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
             Editor = CreateEditor();
             Editor.Dock = DockStyle.Fill;
             Controls.Add(Editor);
-            Height = Editor.PreferredSize.Height;
+            Height = EditorHeight;
             Editor.GotFocus += (s, e) => OnGotFocus(e);
             Editor.LostFocus += (s, e) => OnLostFocus(e);
             Editor.KeyDown += (s, e) => OnKeyDown(e);
@@ -32,6 +32,13 @@ namespace DevExpress.XtraEditors
         }
 
         protected abstract Control CreateEditor();
+
+        private int EditorHeight { get { return Math.Max(Editor.PreferredSize.Height, Editor.Height); } }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(Width, EditorHeight);
+        }
 
         /// <summary>Shows editValue in the native editor.</summary>
         protected abstract void ShowValue(object value);
