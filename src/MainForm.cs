@@ -74,7 +74,11 @@ namespace SR300
                 stanyTimer.Stop();
                 if (odczytStanow) Uruchom(Operacja.Stany, Frame.GET_ACTUAL_STATES);
             };
-            FormClosing += (s, e) => manager.Rozlacz();
+            FormClosing += (s, e) =>
+            {
+                if (e.CloseReason == CloseReason.UserClosing && !_Message.CloseForm()) e.Cancel = true;
+                else manager.Rozlacz();
+            };
         }
 
         /// <summary>
@@ -655,6 +659,10 @@ namespace SR300
             {
                 odczytStanow = false;
                 manager.Rozlacz();
+            }
+            else if (cbPort.Text.Length == 0)
+            {
+                _Message.Warning(translations.CHOOSE_COM_PORT);
             }
             else
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using SR300.Functions;
 using SR300.Komunikacja;
 
 namespace SR300
@@ -57,7 +58,15 @@ namespace SR300
         public bool Polacz()
         {
             var port = UartDriver.SerialPort;
-            port.PortName = Port.PortName;
+            try
+            {
+                port.PortName = Port.PortName;
+            }
+            catch (ArgumentException e)
+            {
+                _Message.Error(e.Message);
+                return false;
+            }
             port.BaudRate = Port.BaudRate;
             port.Parity = Port.Parity;
             port.StopBits = Port.StopBits;
