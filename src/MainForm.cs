@@ -658,7 +658,10 @@ namespace SR300
             if (manager.UartDriver.KomunikacjaZalaczona)
             {
                 odczytStanow = false;
+                btnStany.Text = translations.READ_INPUT_OUTPUT_STATES;
                 manager.Rozlacz();
+                splashTimer.Stop();
+                splash.CloseWaitForm();
             }
             else if (cbPort.Text.Length == 0)
             {
