@@ -385,12 +385,12 @@ namespace SR300
             _SR300.PlytkaDodatkowa_5 = plytka5;
             _SR300.UstalStrefy();
             _SR300.UstalZasilacz();
+            // WprowadzWejsciaWyjscia also lists the live states (ActualStates.GetInOut) and gives
+            // every output its plain function name.
             WprowadzWejsciaWyjscia();
             ConfigParameters.InitKonfiguracja();
-            ActualStates.GetInOut();
             UstawieniaForm.Zachowaj();
             UtworzHarmonogram();
-            OdswiezNazwy();
         }
 
         /// <summary>
@@ -401,9 +401,10 @@ namespace SR300
         {
             DataOwner.GetDataOwnerXML();
             var plik = new DataSet(_Program.NAZWA_PROGRAMU);
+            DataTable[] tabele = TabeleKonfiguracji();
             for (int i = 0; i < TabelePliku.Length; i++)
             {
-                DataTable kopia = TabeleKonfiguracji()[i].Copy();
+                DataTable kopia = tabele[i].Copy();
                 kopia.TableName = TabelePliku[i];
                 plik.Tables.Add(kopia);
             }

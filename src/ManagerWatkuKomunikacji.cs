@@ -25,7 +25,7 @@ namespace SR300
         /// <summary>
         /// How long the loop waits for the next byte of a reply.
         /// </summary>
-        public static int ReplyTimeoutMs = 3000;
+        public const int ReplyTimeoutMs = 3000;
 
         private readonly CUartTransmissionInfo transmissionInfo = new CUartTransmissionInfo();
         private readonly CPacketReceiver receiver;

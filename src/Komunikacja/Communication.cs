@@ -138,7 +138,6 @@ namespace SR300.Komunikacja
         /// </summary>
         public static void START(ref ushort crc, ushort count)
         {
-            QueueSend.Clear();
             SEND(ref crc, START_ID);
             SEND(ref crc, count);
             commandExpected = true;

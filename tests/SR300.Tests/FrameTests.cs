@@ -9,12 +9,6 @@ namespace SR300.Tests
 {
     public class FrameTests
     {
-        private static bool Accepted(byte[] frame)
-        {
-            Panel.Receive(frame);
-            return Communication.Check_CRC();
-        }
-
         [Fact]
         public void GetFrameHasTheLayoutAndCrcThatCheckCrcAccepts()
         {
@@ -24,9 +18,9 @@ namespace SR300.Tests
 
             Assert.Equal(new byte[] { 0, 1, 0, 1, 0, 5, 0, 0, 0, 2 }, frame.Take(10).ToArray());
             Assert.Equal(12, frame.Length);
-            Assert.True(Accepted(frame));
+            Assert.True(Panel.Accepted(frame));
             frame[5] ^= 1;
-            Assert.False(Accepted(frame));
+            Assert.False(Panel.Accepted(frame));
         }
 
         [Fact]
@@ -47,9 +41,9 @@ namespace SR300.Tests
             Assert.Equal(12 + records * 7, frame.Length);
             // The MCP rule: fire zone 2, input 15, idle, OR, second-stage alarm.
             Assert.Contains(InputKomunikacja.input, r => r.zoneId == 1 && r.inputId == 15 && r.inputState == 3 && r.eventFlag == (byte)TEventId.EV_ID_ALARM_2);
-            Assert.True(Accepted(frame));
+            Assert.True(Panel.Accepted(frame));
             frame[10] ^= 0x40;
-            Assert.False(Accepted(frame));
+            Assert.False(Panel.Accepted(frame));
         }
 
         [Fact]

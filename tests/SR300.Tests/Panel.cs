@@ -39,6 +39,12 @@ namespace SR300.Tests
             foreach (byte b in reply) Communication.QueueReceive.Enqueue(b);
         }
 
+        public static bool Accepted(byte[] reply)
+        {
+            Receive(reply);
+            return Communication.Check_CRC();
+        }
+
         /// <summary>Gives the program a reply as its reply loop does.</summary>
         public static void Answer(ushort command, byte[] data)
         {

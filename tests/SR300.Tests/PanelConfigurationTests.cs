@@ -68,12 +68,10 @@ namespace SR300.Tests
         public void AReplyWithAChangedByteIsRefused()
         {
             byte[] reply = Panel.Reply(7, new byte[] { 0, 1, 4, 0, 0, 50, 0, 0, 0x12, 0x34 });
-            Panel.Receive(reply);
-            Assert.True(Communication.Check_CRC());
+            Assert.True(Panel.Accepted(reply));
 
             reply[13] ^= 0x01;
-            Panel.Receive(reply);
-            Assert.False(Communication.Check_CRC());
+            Assert.False(Panel.Accepted(reply));
         }
 
         [Fact]
