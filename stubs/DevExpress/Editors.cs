@@ -5,9 +5,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -96,7 +98,13 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
-            if (Editor is TextBox) Editor.TextChanged += (s, e) => EditorChanged(Editor.Text);
+            if (!(Editor is TextBox box)) return;
+            box.TextChanged += (s, e) => EditorChanged(box.Text);
+            // The mask: a Numeric one lets only digits be typed; a RegEx one keeps the focus while the
+            // text is not empty and does not match the whole EditMask.
+            box.KeyPress += (s, e) => e.Handled = Properties.Mask.MaskType == MaskType.Numeric && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+            box.Validating += (s, e) => e.Cancel = Properties.Mask.MaskType == MaskType.RegEx && box.TextLength > 0
+                && !Regex.IsMatch(box.Text, "^(?:" + Properties.Mask.EditMask + ")$");
         }
 
         protected override Control CreateEditor() { return new TextBox(); }
@@ -135,6 +143,9 @@ namespace DevExpress.XtraEditors
     public class MemoEdit : TextEdit
     {
         protected override Control CreateEditor() { return new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }; }
+        // Mono gives a text box its first height back when its handle is made, after the docking;
+        // a second layout makes it fill the control, as tall as the caller made it.
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
         protected override RepositoryItemTextEdit CreateProperties() { return new RepositoryItemMemoEdit(); }
     }
