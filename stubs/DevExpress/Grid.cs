@@ -1,12 +1,13 @@
 // Stand-in for DevExpress (not served by any registry here): XtraGrid. A GridControl shows its
 // DataSource in a DataGridView through the GridView's columns (FieldName, Caption, Visible,
-// VisibleIndex, Width, OptionsColumn.AllowEdit, a check or lookup editor). Only the members the
+// VisibleIndex, Width, OptionsColumn.AllowEdit, a check, lookup or spin editor). Only the members the
 // program calls exist; the view's events are raised at the DataGridView's matching moments.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -111,6 +112,8 @@ namespace DevExpress.XtraGrid.Columns
                     DataSource = lookUp.DataSource, ValueMember = lookUp.ValueMember, DisplayMember = lookUp.DisplayMember,
                     DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat
                 };
+            else if (ColumnEdit is RepositoryItemSpinEdit)
+                column = new DataGridViewTextBoxColumn { CellTemplate = new SpinCell(), Tag = ColumnEdit };
             else
                 column = new DataGridViewTextBoxColumn();
             column.Name = FieldName;
@@ -127,6 +130,20 @@ namespace DevExpress.XtraGrid.Columns
             }
             if (column.ReadOnly) column.DefaultCellStyle.BackColor = SystemColors.Control;
             return column;
+        }
+    }
+
+    /// <summary>A spin column's cell: a number typed into it goes to the nearest of MinValue and MaxValue
+    /// when it is outside them, and to a whole number unless IsFloatValue.</summary>
+    internal class SpinCell : DataGridViewTextBoxCell
+    {
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            var spin = (RepositoryItemSpinEdit)OwningColumn.Tag;
+            if (!decimal.TryParse(Convert.ToString(formattedValue), NumberStyles.Number, cellStyle.FormatProvider, out decimal value))
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            if (!spin.IsFloatValue) value = Math.Round(value);
+            return Convert.ChangeType(Math.Min(spin.MaxValue, Math.Max(spin.MinValue, value)), ValueType);
         }
     }
 
