@@ -27,7 +27,7 @@ namespace SR300
 
             table.Clear();
 
-            // The arguments are ID, direction (1 = In, 0 = Out), function ID and type. IDs 3, 4
+            // The arguments are ID, direction (0 = In, 1 = Out), function ID and type. IDs 3, 4
             // and 5 appear in both groups, so an ID is unique only together with its direction.
             AddRow(0, 1, 0, 2);
             AddRow(4, 1, 4, 2);
@@ -104,12 +104,11 @@ namespace SR300
             }
 
 
-            // These input rows get the same direction value as the output rows above.
             foreach (ds.InputRow row in Input.table)
             {
                 dsKomunikacja.TApplicationSettingsRow newRow = table.NewTApplicationSettingsRow();
                 newRow.ID = Convert.ToByte(row.ID);
-                newRow.InOut = (int)InOut.Out;
+                newRow.InOut = (int)InOut.In;
                 newRow.IDFunction = Convert.ToByte(row.FunkcjaID);
                 newRow.Type = Convert.ToByte(row.Typ);
                 table.AddTApplicationSettingsRow(newRow);
@@ -119,7 +118,7 @@ namespace SR300
             {
                 dsKomunikacja.TApplicationSettingsRow newRow = table.NewTApplicationSettingsRow();
                 newRow.ID = Convert.ToByte(row.ID);
-                newRow.InOut = (int)InOut.Out;
+                newRow.InOut = (int)InOut.In;
                 newRow.IDFunction = Convert.ToByte(row.FunkcjaID);
                 newRow.Type = Convert.ToByte(row.Typ);
                 table.AddTApplicationSettingsRow(newRow);

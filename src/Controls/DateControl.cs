@@ -11,7 +11,7 @@ namespace SR300.Controls
     public class DateControl : DateEdit
     {
         public string errorText { get; set; }
-        private static DXErrorProvider errProvider;
+        private DXErrorProvider errProvider;
         public DateTime Date { get; set; }
         /// <summary>
         /// Sentinel for "no date": when EditValue equals it, the text is cleared and Date is set to
@@ -40,9 +40,8 @@ namespace SR300.Controls
             bool _DataTimeNow = true)
         {
             this.errorText = _ErrorText;
-            // The provider is static, so every DateControl shares whichever one the last Init call
-            // passed in or created.
-            DateControl.errProvider = _errProvider ?? new DXErrorProvider();
+            // Each DateControl keeps the provider its own Init passed in or created.
+            errProvider = _errProvider ?? new DXErrorProvider();
             if (errProvider != null) errProvider.SetError(this, "");
 
             Properties.NullText = "";

@@ -19,10 +19,9 @@ namespace SR300.Controls
     public class LookUpControl : DevExpress.XtraEditors.LookUpEdit
     {
         /// <summary>
-        /// The provider is static, so every LookUpControl shares the one last passed to any Init,
-        /// and each Init call replaces it for all instances.
+        /// The provider of this control's form, the one passed to its last Init.
         /// </summary>
-        private static DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
+        private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
         private string _errorText;
         private string _ValueText;
         private BindingSource _BindingSource;
@@ -390,9 +389,10 @@ namespace SR300.Controls
         }
         public Boolean Validation()
         {
-            // HasErrors covers every control on the shared provider, so an error set on another
-            // control also makes this method return false.
-            if (((int)EditValue) == 0 && errProvider != null)
+            // HasErrors covers every control on the form's provider, so an error set on another
+            // control also makes this method return false. Nothing is chosen while EditValue is
+            // null or 0.
+            if ((EditValue == null || ((int)EditValue) == 0) && errProvider != null)
             {
                 errProvider.SetError(this, errorText);
             }

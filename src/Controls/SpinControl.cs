@@ -20,7 +20,7 @@ namespace SR300.Controls
 
 
 
-        static DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
+        DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
 
         private string _errorText;
         #endregion
@@ -45,9 +45,8 @@ namespace SR300.Controls
         public void Init(string _ErrorText = "", DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider _errProvider = null, string HelpText = "", bool Focus = true, bool Disabled = true, bool RightToLeft = true, int Value = 0, int MaxValue = 9999, int MinValue = 0,string _Format="")
         {
 
-            // The provider field is static, so the last Init or InitProcent call on any
-            // SpinControl sets the provider that every instance uses. Without a provider argument
-            // a new one is created.
+            // Each SpinControl keeps the provider of its own last Init or InitProcent call.
+            // Without a provider argument a new one is created.
             errProvider = _errProvider != null ? _errProvider : new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider();
 
             errorText = _ErrorText;
@@ -126,9 +125,9 @@ namespace SR300.Controls
             Properties.Increment = (decimal)0.01;
             Properties.Mask.EditMask = "p0";
 
-            // MaxLength limits the characters typed, separately from MaxValue. Three characters
-            // fit "500" but not "500%".
-            Properties.MaxLength = 3;
+            // MaxLength limits the characters typed, separately from MaxValue. It fits the edit
+            // text of the largest value, "500%" as the current culture writes it.
+            Properties.MaxLength = 5m.ToString("p0").Length;
             // A MaxValue of 5 caps the entry at 500%.
             Properties.MaxValue = 5;
             RightToLeft = RightToLeft.Yes;

@@ -26,9 +26,9 @@ namespace SR300.Controls
         }
 
         /// <summary>
-        /// Static, so every instance shares the provider passed to the most recent Init call.
+        /// The provider of this control's form, the one passed to its last Init.
         /// </summary>
-        private static DXErrorProvider errProvider;
+        private DXErrorProvider errProvider;
 
         private string _errorText;
         public string errorText { get => _errorText; set => _errorText = value; }

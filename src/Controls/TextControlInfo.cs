@@ -16,9 +16,9 @@ namespace SR300.Controls
     {
 
         /// <summary>
-        /// Static, so all instances share the provider from the most recent Init call.
+        /// The provider of this control's form, the one passed to its last Init.
         /// </summary>
-        private static DXErrorProvider errProvider;
+        private DXErrorProvider errProvider;
         private int _TextLenght;
         private string _errorText;
         /// <summary>

@@ -34,9 +34,9 @@ namespace SR300.Controls
     {
 
         /// <summary>
-        /// Static, so all instances share the provider from the most recent Init call.
+        /// The provider of this control's form, the one passed to its last Init.
         /// </summary>
-        private static DXErrorProvider errProvider;
+        private DXErrorProvider errProvider;
         private string _errorText;
         public string errorText { get => _errorText; set => _errorText = value; }
 
@@ -105,8 +105,8 @@ namespace SR300.Controls
         }
 
         /// <summary>
-        /// Fails only on empty text. Once the text is not empty, the error is not cleared, because
-        /// no TextChanged handler is attached here.
+        /// Fails only on empty text. No TextChanged handler is attached here, so a text that is
+        /// no longer empty clears the error when Validation runs again.
         /// </summary>
         public bool Validation()
         {
@@ -120,6 +120,10 @@ namespace SR300.Controls
                 }
 
                 _validation = false;
+            }
+            else if (errProvider != null)
+            {
+                errProvider.SetError(this, string.Empty);
             }
 
             return _validation;

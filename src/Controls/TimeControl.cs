@@ -12,9 +12,9 @@ namespace SR300.Controls
         #region Region: Private Fields
 
         /// <summary>
-        /// Static, so all instances share the provider from the most recent Init call.
+        /// The provider of this control's form, the one passed to its last Init.
         /// </summary>
-        private static DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
+        private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errProvider;
 
         private DateTime _Date;
 
@@ -153,7 +153,7 @@ namespace SR300.Controls
         #region Region: Validation
 
         /// <summary>
-        /// Reports only errors already held by the shared provider; this control sets no error
+        /// Reports only errors already held by the form's provider; this control sets no error
         /// itself.
         /// </summary>
         public bool Validation()

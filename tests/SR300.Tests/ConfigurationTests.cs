@@ -1,4 +1,10 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using SR300.Controls;
 using SR300.Properties;
 using Xunit;
 using static SR300._SR300;
@@ -35,6 +41,43 @@ namespace SR300.Tests
             Assert.Equal(2, Output.tablePlytkaDodatkowa.First(r => r.ID == 5).Typ);
             Assert.All(outputs, r => Assert.Equal(0, r.FunkcjaID));
             Assert.All(Input.table, r => Assert.False(r.StrefaPozarowa1 || r.StrefaBytowa1 || r.FunkcjaID != 0));
+
+            ApplicationSettings.Init();
+            Assert.Equal(Input.table.Concat(Input.tablePlytkaDodatkowa).Select(r => r.ID),
+                ApplicationSettings.table.Where(r => r.InOut == (int)ApplicationSettings.InOut.In).Select(r => (int)r.ID));
+        }
+
+        [Fact]
+        public void EachControlMarksItsErrorsOnTheProviderItsOwnInitGave()
+        {
+            var own = new DXErrorProvider();
+            var other = new DXErrorProvider();
+            var type = new LookUpControl();
+            type.Init(new Dictionary<int, string> { { 1, "1.4" } }, "type", own, _SelectFirst: false);
+            var table = new DataTable();
+            table.Columns.Add("ID", typeof(int));
+            table.Columns.Add("Nazwa", typeof(string));
+            var bound = new LookUpControl();
+            bound.Init(new BindingSource { DataSource = table }, "ID", "Nazwa", "bound", other);
+            var button = new TextButtonControl();
+            button.Init(0, 0, "button", own);
+            var info = new TextControlInfo();
+            info.Init(3, "info", own);
+            var regex = new TextControlRegex();
+            regex.Init(2, "regex", own);
+            var time = new TimeControl(new Container());
+            time.Init("", own);
+            new TextButtonControl().Init(0, 0, "", other);
+            new TextControlInfo().Init(3, "", other);
+            new TextControlRegex().Init(2, "", other);
+            new TimeControl(new Container()).Init("", other);
+
+            Assert.False(bound.Validation());
+            Assert.Equal("bound", other.GetError(bound));
+            Assert.True(time.Validation());
+            Assert.False(type.Validation() | button.Validation() | regex.Validation());
+            info.Text = "long";
+            Assert.Equal(new[] { "type", "button", "regex", "info" }, new Control[] { type, button, regex, info }.Select(own.GetError));
         }
 
         [Fact]
