@@ -711,10 +711,10 @@ namespace SR300
                     inputNAme = String.Format(translations.digitalInput0Monitored, 11);
                     break;
                 case 5:
-                    inputNAme = String.Format(translations.digitalInput0Monitored, 12);
+                    inputNAme = String.Format(translations.digitalInput0NotMonitored, 12);
                     break;
                 case 6:
-                    inputNAme = String.Format(translations.digitalInput0Monitored, 13);
+                    inputNAme = String.Format(translations.digitalInput0NotMonitored, 13);
                     break;
                 case 18:
                     inputNAme = String.Format(translations.mcpInput0Monitored, 4);

@@ -225,6 +225,7 @@ namespace SR300.Komunikacja
                         } else if (Communication.EmptyConfig() == true)
                         {
                             _Message.Show(translations.EMPTY_CONFIGURATION_IN_PANEL_CREATE_AND_SAVE_CONFIGURATION_FIRST);
+                            DataAnalize = false;
                         }
                     }
                 }
@@ -272,6 +273,7 @@ namespace SR300.Komunikacja
                 {
                     m_bTimeout = false;
                     m_isTimeout = true;
+                    m_bIsInTransmission = false;
                     clearPacketBuffer();
                     WaitForResponse = false;
                 }

@@ -92,6 +92,11 @@ namespace SR300.Komunikacja
                                     m_wysylanieZalaczone = false;
                                     m_wysylaniePoZapelnieniu = false;
                                 }
+                                else
+                                {
+                                    // Sending stays switched on for packets queued later.
+                                    petlaWysylajaca = false;
+                                }
                             }
                         }
                         // A byte refused by the driver stays at the same index and is retried on
@@ -114,7 +119,7 @@ namespace SR300.Komunikacja
                 {
                     if (!m_bHostMode)
                     {
-                        m_uartDriver.transmitterIsOn();
+                        m_uartDriver.turnOffTransmitter();
                     }
                     petlaWysylajaca = false;
                 }

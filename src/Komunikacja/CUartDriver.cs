@@ -127,11 +127,11 @@ namespace SR300.Komunikacja
         //---------------------
         public void turnOffTransmitter()
         {
-            m_bTransmitterIsOn = true;
+            m_bTransmitterIsOn = false;
         }
         public void turnOnTransmitter()
         {
-            m_bTransmitterIsOn = false;
+            m_bTransmitterIsOn = true;
         }
         public bool transmitterIsOn()
         {

@@ -695,7 +695,7 @@ namespace SR300.Komunikacja {
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
                         Communication.SEND(ref CRC, (ushort)21); // NR RO¯KAZU
-                        Communication.SEND(ref CRC, (ushort)(queue.Count * 7)); // IL_Dane
+                        Communication.SEND(ref CRC, (ushort)(liczba * 7)); // IL_Dane
                         for (int j = 0; j < liczba; j++) {
                             dsKomunikacja.TDataOwnerRow row = queue.Dequeue();
                             Communication.SEND(ref CRC, row.InOut);

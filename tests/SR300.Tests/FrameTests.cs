@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using SR300.Komunikacja;
 using Xunit;
 using static SR300._SR300;
@@ -57,6 +58,15 @@ namespace SR300.Tests
             ushort crc = InputKomunikacja.input[InputKomunikacja.input.Count - 1].crc;
             Assert.Equal(DaneKomunikacja.inputDataSetDataTable[0].crc, crc);
             Assert.NotEqual(0xFFFF, crc);
+        }
+
+        [Fact]
+        public void ASenderSwitchedOnWithNothingQueuedReturns()
+        {
+            var sender = new CPacketsSender(true, new CUartTransmissionInfo(), new CUartDriver());
+            sender.setWysylanieZalaczone(true);
+
+            Assert.True(Task.Run(() => sender.updateWysylanieKolejki()).Wait(2000));
         }
     }
 }

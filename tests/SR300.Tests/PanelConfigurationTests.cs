@@ -65,6 +65,22 @@ namespace SR300.Tests
         }
 
         [Fact]
+        public void OwnerRecordsPastOneFrameGiveEachFrameTheLengthOfItsOwnRecords()
+        {
+            MainForm.InitTabel();
+            MainForm.UtworzKonfiguracje(5, true, false, false, false, false);
+            for (int id = 100; id < 250; id++) Input.AddRow(Input.table, id, "", "", 3, 0, "");
+            Frame.QueueFrameSend.Clear();
+
+            Frame.SAVE_DATA_OWNER();
+            List<byte[]> frames = Panel.TakeFrames();
+
+            Assert.Equal(2, frames.Count);
+            Assert.Equal(144 * 7, frames[0].Length - 12);
+            Assert.All(frames, f => Assert.Equal(f.Length - 12, f[6] << 8 | f[7]));
+        }
+
+        [Fact]
         public void AReplyWithAChangedByteIsRefused()
         {
             byte[] reply = Panel.Reply(7, new byte[] { 0, 1, 4, 0, 0, 50, 0, 0, 0x12, 0x34 });
