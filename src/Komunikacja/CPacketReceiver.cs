@@ -153,45 +153,45 @@ namespace SR300.Komunikacja
                     {
                         if (!Communication.EmptyConfig())
                         {
-                            dsKomunikacja.CommandRow Testing = Frame.commandTable.Where(x => x.Code == Communication.KodRozkazu).FirstOrDefault();
+                            dsKomunikacja.CommandRow command = Frame.commandTable.Where(x => x.Code == Communication.KodRozkazu).FirstOrDefault();
 
-                            if (Testing != null)
+                            if (command != null)
                             {
-                                if (Testing.Type == 15)
+                                if (command.Type == (int)Typ.ACTUAL_STATE)
                                 {
                                     Frame.inputOK = true;
                                 }
 
                                 // Sprawdzam rozkazy tylko do pisania i czytania zestawów danych
-                                if (Testing.Type == 1 || Testing.Type == 0 || Testing.Type == 5 || Testing.Type == 7 || Testing.Type == 11 || Testing.Type == 12 || Testing.Type == 10 || Testing.Type == 15 || Testing.Type == 14 || Testing.Type == 13 || Testing.Type == 8)
+                                if (command.Type == (int)Typ.GET || command.Type == (int)Typ.SET || command.Type == (int)Typ.CLEAR || command.Type == (int)Typ.DATA || command.Type == (int)Typ.REINITIALIZATION_LOGIC || command.Type == (int)Typ.DATA_INCORRECT || command.Type == (int)Typ.ZERO_LOG || command.Type == (int)Typ.ACTUAL_STATE || command.Type == (int)Typ.VERSION || command.Type == (int)Typ.CLEAR_CONFIGURATION || command.Type == (int)Typ.LOG)
                                 {
                                     if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT)
                                     {
-                                        Frame.inputOK = Communication.LiczbaBajtowStruktury == 0 ? true : false;
+                                        Frame.inputOK = Communication.LiczbaBajtowStruktury == 0;
                                     }
 
 
                                     if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT)
                                     {
-                                        Frame.outputOK = Communication.LiczbaBajtowStruktury == 0 ? true : false;
+                                        Frame.outputOK = Communication.LiczbaBajtowStruktury == 0;
                                     }
 
 
                                     if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG)
                                     {
-                                        Frame.configOK = Communication.LiczbaBajtowStruktury == 0 ? true : false;
+                                        Frame.configOK = Communication.LiczbaBajtowStruktury == 0;
                                     }
 
                                     int NoData = 0;
 
                                     // Odpowiedź cała, bez danych.
-                                    if (Testing.Type == 11 || Testing.Type == 0 || Testing.Type == 13 || Testing.Type == 10)
+                                    if (command.Type == (int)Typ.REINITIALIZATION_LOGIC || command.Type == (int)Typ.SET || command.Type == (int)Typ.CLEAR_CONFIGURATION || command.Type == (int)Typ.ZERO_LOG)
                                     {
-                                        NoData = 12;
+                                        NoData = Communication.FRAME_OVERHEAD;
                                     }
                                     else
                                     {
-                                        NoData = 12 + Communication.LiczbaBajtowStruktury;
+                                        NoData = Communication.FRAME_OVERHEAD + Communication.LiczbaBajtowStruktury;
                                     }
 
                                     // Test zgodności rozkazu odpowiedzi.

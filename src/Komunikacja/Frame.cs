@@ -4,6 +4,7 @@ using SR300.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using static SR300.Komunikacja.Rozkaz;
 
 namespace SR300.Komunikacja {
     internal class Frame {
@@ -71,7 +72,7 @@ namespace SR300.Komunikacja {
             CreateCommandTable();
             QueueFrameSend.Clear();
             // Here the element count word is 1, unlike the other reads, which send 0.
-            GET_FRAME(19, 1, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA, 1, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -83,17 +84,17 @@ namespace SR300.Komunikacja {
             // emptied before the replies arrive.
             DaneKomunikacja.outputDataSetDataTable.Clear();
             DaneKomunikacja.inputDataSetDataTable.Clear();
-            GET_FRAME(5, 0, false);
-            GET_FRAME(7, 0, false);
-            GET_FRAME(9, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG, 0, false);
             // Harmonogram is cleared before the four zone reads, because each reply imports its
             // rows into it.
             Harmonogram.Clear();
-            GET_FRAME(11, 0, false);
-            GET_FRAME(13, 0, false);
-            GET_FRAME(15, 0, false);
-            GET_FRAME(17, 0, false);
-            GET_FRAME(22, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_OWNER, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -101,8 +102,8 @@ namespace SR300.Komunikacja {
         public static void GET_ACTUAL_STATES(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list) {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(23, 0, false);
-            GET_FRAME(25, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_INPUTS_ACTUAL_STATES, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_DATA_OUTPUTS_ACTUAL_STATES, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -110,7 +111,7 @@ namespace SR300.Komunikacja {
         public static void GET_COMMAND_LOG(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list) {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(28, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_LOGS, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -118,7 +119,7 @@ namespace SR300.Komunikacja {
         public static void GET_COMMAND_LOG_CLEAR_0(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list) {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(29, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_CLEAR_LOGS, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -126,7 +127,7 @@ namespace SR300.Komunikacja {
         public static void GET_COMMAND_LOG_CLEAR_1(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list) {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(29, 1, false);
+            GET_FRAME((ushort)ROZKAZY.COM_CLEAR_LOGS, 1, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -136,8 +137,8 @@ namespace SR300.Komunikacja {
             QueueFrameSend.Clear();
             // The version read is queued after the clear-configuration command, so the version
             // reply arrives once the clear has been handled.
-            GET_FRAME(30, 0, false);
-            GET_FRAME(3, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_CLEAR_CONFIGURATION, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_VERSION, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -145,7 +146,7 @@ namespace SR300.Komunikacja {
         public static void GET_COMMAND_VERSION(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list) {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(3, 0, false);
+            GET_FRAME((ushort)ROZKAZY.COM_GET_VERSION, 0, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -203,7 +204,7 @@ namespace SR300.Komunikacja {
             // The second argument of START is the number of records in the frame. Only the
             // settings write passes more than 1.
             Communication.START(ref CRC, 1);
-            Communication.SEND(ref CRC, (ushort)4); // NR RO¯KAZU
+            Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_INIT_ERASE_FLASH);
             Communication.SEND(ref CRC, (ushort)1); // IL_Dane
             Communication.STOP(CRC);
             ADD_FRAME();
@@ -212,7 +213,7 @@ namespace SR300.Komunikacja {
         public static void REINITIALIZATION_LOGIC() {
             ushort CRC = 0xFFFF;
             Communication.START(ref CRC, 1);
-            Communication.SEND(ref CRC, (ushort)31); // NR RO¯KAZU
+            Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_REINITIALIZATION_LOGIC);
             Communication.SEND(ref CRC, (ushort)1); // IL_Dane
             Communication.STOP(CRC);
             ADD_FRAME();
@@ -305,7 +306,7 @@ namespace SR300.Komunikacja {
                         ushort CRC = 0xFFFF;
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
-                        Communication.SEND(ref CRC, (ushort)6); // NR RO¯KAZU
+                        Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT);
                         // The length word counts data bytes in this frame only: records times 7.
                         Communication.SEND(ref CRC, (ushort)(liczba * 7)); // IL_Dane
                         
@@ -356,7 +357,7 @@ namespace SR300.Komunikacja {
                         // word of up to 1010. For example, 150 rows give frames of 101 and 49.
                         ushort liczba = (ushort)(queue.Count >= 101 ? 101 : queue.Count);
                         Communication.START(ref CRC, 1);
-                        Communication.SEND(ref CRC, (ushort)8); // NR RO¯KAZU
+                        Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT);
                         Communication.SEND(ref CRC, (ushort)(liczba * 10)); // IL_Dane
 
                         for (int i = 0; i < liczba; i++) {
@@ -459,7 +460,7 @@ namespace SR300.Komunikacja {
 
                         for (int j = 0; j < liczba; j++) {
                             dsKomunikacja.TConfigParametersRow row = queue.Dequeue();
-                            Communication.SEND(ref CRC, (ushort)10); // NR RO¯KAZU
+                            Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG);
                             // 65 is the record's data length: 14 four-byte values, 7 single bytes
                             // and the 2-byte CRC, since 56 + 7 + 2 = 65.
                             Communication.SEND(ref CRC, (ushort)65); // IL_Dane
@@ -565,10 +566,10 @@ namespace SR300.Komunikacja {
                         // A ZoneID outside 1 to 4 writes no command word, which leaves the frame
                         // one word shorter.
                         switch (item.ZoneID) {
-                            case 1: Communication.SEND(ref CRC, (ushort)12); break;
-                            case 2: Communication.SEND(ref CRC, (ushort)14); break;
-                            case 3: Communication.SEND(ref CRC, (ushort)16); break;
-                            case 4: Communication.SEND(ref CRC, (ushort)18); break;
+                            case 1: Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_1); break;
+                            case 2: Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_2); break;
+                            case 3: Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_3); break;
+                            case 4: Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_4); break;
                         }
                         
                         
@@ -694,7 +695,7 @@ namespace SR300.Komunikacja {
                         // At most 144 ownership records of 7 bytes each go into one frame.
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
-                        Communication.SEND(ref CRC, (ushort)21); // NR RO¯KAZU
+                        Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_OWNER);
                         Communication.SEND(ref CRC, (ushort)(liczba * 7)); // IL_Dane
                         for (int j = 0; j < liczba; j++) {
                             dsKomunikacja.TDataOwnerRow row = queue.Dequeue();
@@ -739,7 +740,7 @@ namespace SR300.Komunikacja {
                         // supplies a single row.
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
-                        Communication.SEND(ref CRC, (ushort)20); // NR RO¯KAZU
+                        Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_SET_TIME_AND_DATA);
                         Communication.SEND(ref CRC, (ushort)(queue.Count * 7)); // IL_Dane
 
                         for (int j = 0; j < liczba; j++) {
@@ -775,43 +776,43 @@ namespace SR300.Komunikacja {
             // Reply codes are the odd "GET" codes registered in CreateCommandTable, each one below
             // its matching SET code. Unlisted codes are ignored.
             switch (Communication.KodRozkazu) {
-                case 5:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT:
                     GET_Recived_Input(Queue);
                     break;
-                case 7:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT:
                     GET_Recived_Output(Queue);
                     break;
-                case 9:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG:
                     GET_Recived_Config_Parameters(Queue);
                     break;
-                case 11:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1:
                     GET_Recived_Harmonogram(Queue, 1);
                     break;
-                case 13:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2:
                     GET_Recived_Harmonogram(Queue, 2);
                     break;
-                case 15:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3:
                     GET_Recived_Harmonogram(Queue, 3);
                     break;
-                case 17:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4:
                     GET_Recived_Harmonogram(Queue, 4);
                     break;
-                case 22:
+                case (int)ROZKAZY.COM_GET_DATA_OWNER:
                     GET_Recived_DataOwner(Queue);
                     break;
-                case 19:
+                case (int)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA:
                     GET_Recived_Data(Queue);
                     break;
-                case 28:
+                case (int)ROZKAZY.COM_GET_LOGS:
                     GET_Recived_Log(Queue);
                     break;
-                case 3:
+                case (int)ROZKAZY.COM_GET_VERSION:
                     GET_Recived_Version(Queue);
                     break;
-                case 25:
+                case (int)ROZKAZY.COM_GET_DATA_OUTPUTS_ACTUAL_STATES:
                     GET_Recived_Output_Actual_States(Queue);
                     break;
-                case 23:
+                case (int)ROZKAZY.COM_GET_DATA_INPUTS_ACTUAL_STATES:
                     GET_Recived_Input_Actual_States(Queue);
                     break;
                 default:
@@ -1429,37 +1430,37 @@ namespace SR300.Komunikacja {
             if (commandTable != null) { 
                 commandTable.Clear();
             }
-            AddCommand(6, 7, (int)Typ.SET, "SET InputDataSet");
-            AddCommand(8, 10, (int)Typ.SET, "SET OutputDataSet");
-            AddCommand(10, 65, (int)Typ.SET, "SET ConfigParameters");
-            AddCommand(21, 7, (int)Typ.SET, "SET DataOwner");
-            AddCommand(12, 59, (int)Typ.SET, "SET Harmonogram 1");
-            AddCommand(14, 59, (int)Typ.SET, "SET Harmonogram 2");
-            AddCommand(16, 59, (int)Typ.SET, "SET Harmonogram 3");
-            AddCommand(18, 59, (int)Typ.SET, "SET Harmonogram 4");
-            AddCommand(20, 7, (int)Typ.DATA, "SET Data/Czas");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT, 7, (int)Typ.SET, "SET InputDataSet");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT, 10, (int)Typ.SET, "SET OutputDataSet");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG, 65, (int)Typ.SET, "SET ConfigParameters");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_OWNER, 7, (int)Typ.SET, "SET DataOwner");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_1, 59, (int)Typ.SET, "SET Harmonogram 1");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_2, 59, (int)Typ.SET, "SET Harmonogram 2");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_3, 59, (int)Typ.SET, "SET Harmonogram 3");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_4, 59, (int)Typ.SET, "SET Harmonogram 4");
+            AddCommand((ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_SET_TIME_AND_DATA, 7, (int)Typ.DATA, "SET Data/Czas");
 
-            AddCommand(28, 16, (int)Typ.LOG, "GET Log");
-            AddCommand(29, 16, (int)Typ.ZERO_LOG, "Clear Log");
-            AddCommand(30, 16, (int)Typ.CLEAR_CONFIGURATION, "Clear configuration");
-            AddCommand(3, 17, (int)Typ.VERSION, "Get version");
+            AddCommand((ushort)ROZKAZY.COM_GET_LOGS, 16, (int)Typ.LOG, "GET Log");
+            AddCommand((ushort)ROZKAZY.COM_CLEAR_LOGS, 16, (int)Typ.ZERO_LOG, "Clear Log");
+            AddCommand((ushort)ROZKAZY.COM_CLEAR_CONFIGURATION, 16, (int)Typ.CLEAR_CONFIGURATION, "Clear configuration");
+            AddCommand((ushort)ROZKAZY.COM_GET_VERSION, 17, (int)Typ.VERSION, "Get version");
 
-            AddCommand(5, 7, (int)Typ.GET, "GET InputDataSet");
-            AddCommand(7, 10, (int)Typ.GET, "GET OutputDataSet");
-            AddCommand(9, 65, (int)Typ.GET, "GET ConfigParameters");
-            AddCommand(22, 7, (int)Typ.GET, "GET DataOwner");
-            AddCommand(11, 59, (int)Typ.GET, "GET Harmonogram 1");
-            AddCommand(13, 59, (int)Typ.GET, "GET Harmonogram 2");
-            AddCommand(15, 59, (int)Typ.GET, "GET Harmonogram 3");
-            AddCommand(17, 59, (int)Typ.GET, "GET Harmonogram 4");
-            AddCommand(19, 7, (int)Typ.DATA, "GET Data/Czas");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT, 7, (int)Typ.GET, "GET InputDataSet");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT, 10, (int)Typ.GET, "GET OutputDataSet");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG, 65, (int)Typ.GET, "GET ConfigParameters");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_OWNER, 7, (int)Typ.GET, "GET DataOwner");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1, 59, (int)Typ.GET, "GET Harmonogram 1");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2, 59, (int)Typ.GET, "GET Harmonogram 2");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3, 59, (int)Typ.GET, "GET Harmonogram 3");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4, 59, (int)Typ.GET, "GET Harmonogram 4");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA, 7, (int)Typ.DATA, "GET Data/Czas");
 
-            AddCommand(4, 1, (int)Typ.CLEAR, "ERASE FLASH");
-            AddCommand(31, 1, (int)Typ.REINITIALIZATION_LOGIC, "REINITIALIZATION_LOGIC");
+            AddCommand((ushort)ROZKAZY.COM_INIT_ERASE_FLASH, 1, (int)Typ.CLEAR, "ERASE FLASH");
+            AddCommand((ushort)ROZKAZY.COM_REINITIALIZATION_LOGIC, 1, (int)Typ.REINITIALIZATION_LOGIC, "REINITIALIZATION_LOGIC");
             // Code 32 is registered here but is never sent by this class.
-            AddCommand(32, 1, (int)Typ.DATA_INCORRECT, "DATA INCORRECT");
-            AddCommand(25, 35, (int)Typ.ACTUAL_STATE, "GET Output State");
-            AddCommand(23, 45, (int)Typ.ACTUAL_STATE, "GET Input State");
+            AddCommand((ushort)ROZKAZY.COM_DATA_INCORRECT, 1, (int)Typ.DATA_INCORRECT, "DATA INCORRECT");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_OUTPUTS_ACTUAL_STATES, 35, (int)Typ.ACTUAL_STATE, "GET Output State");
+            AddCommand((ushort)ROZKAZY.COM_GET_DATA_INPUTS_ACTUAL_STATES, 45, (int)Typ.ACTUAL_STATE, "GET Input State");
         }
 
         public static void AddCommand(ushort Code, ushort DataCount, int Type, string Name) {
@@ -1477,24 +1478,24 @@ namespace SR300.Komunikacja {
         /// </summary>
         public static void ShowSplashText(DevExpress.XtraSplashScreen.SplashScreenManager splash) {
             if (splash.IsSplashFormVisible) {
-                if (Communication.KodRozkazu == 3) { splash.SetWaitFormDescription(translations.DownloadingTheProgramVersion); }
-                if (Communication.KodRozkazu == 4) { splash.SetWaitFormDescription(translations.ErasingFlashMemory); }
-                if (Communication.KodRozkazu == 5) { splash.SetWaitFormDescription(translations.ReadingInputsD); }
-                if (Communication.KodRozkazu == 6) { splash.SetWaitFormDescription(translations.SavingInputsD); }
-                if (Communication.KodRozkazu == 7) { splash.SetWaitFormDescription(translations.ReadingOutputsD); }
-                if (Communication.KodRozkazu == 8) { splash.SetWaitFormDescription(translations.SavingOutputsD); }
-                if (Communication.KodRozkazu == 9) { splash.SetWaitFormDescription(translations.ReadingProgramSettingsD); }
-                if (Communication.KodRozkazu == 10) { splash.SetWaitFormDescription(translations.SavingProgramSettingsD); }
-                if (Communication.KodRozkazu == 11) { splash.SetWaitFormDescription(translations.ReadingShedule+" 1..."); }
-                if (Communication.KodRozkazu == 12) { splash.SetWaitFormDescription(translations.SavingShedule+" 1..."); }
-                if (Communication.KodRozkazu == 13) { splash.SetWaitFormDescription(translations.ReadingShedule+" 2..."); }
-                if (Communication.KodRozkazu == 14) { splash.SetWaitFormDescription(translations.SavingShedule+" 2..."); }
-                if (Communication.KodRozkazu == 15) { splash.SetWaitFormDescription(translations.ReadingShedule+" 3..."); }
-                if (Communication.KodRozkazu == 16) { splash.SetWaitFormDescription(translations.SavingShedule+" 3..."); }
-                if (Communication.KodRozkazu == 17) { splash.SetWaitFormDescription(translations.ReadingShedule+" 4..."); }
-                if (Communication.KodRozkazu == 18) { splash.SetWaitFormDescription(translations.SavingShedule+" 4..."); }
-                if (Communication.KodRozkazu == 19) { splash.SetWaitFormDescription(translations.ReadingDateAndTimeD); }
-                if (Communication.KodRozkazu == 20) { splash.SetWaitFormDescription(translations.SavingDateAndTimeD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_VERSION) { splash.SetWaitFormDescription(translations.DownloadingTheProgramVersion); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_INIT_ERASE_FLASH) { splash.SetWaitFormDescription(translations.ErasingFlashMemory); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT) { splash.SetWaitFormDescription(translations.ReadingInputsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT) { splash.SetWaitFormDescription(translations.SavingInputsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT) { splash.SetWaitFormDescription(translations.ReadingOutputsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT) { splash.SetWaitFormDescription(translations.SavingOutputsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG) { splash.SetWaitFormDescription(translations.ReadingProgramSettingsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG) { splash.SetWaitFormDescription(translations.SavingProgramSettingsD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1) { splash.SetWaitFormDescription(translations.ReadingShedule+" 1..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_1) { splash.SetWaitFormDescription(translations.SavingShedule+" 1..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2) { splash.SetWaitFormDescription(translations.ReadingShedule+" 2..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_2) { splash.SetWaitFormDescription(translations.SavingShedule+" 2..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3) { splash.SetWaitFormDescription(translations.ReadingShedule+" 3..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_3) { splash.SetWaitFormDescription(translations.SavingShedule+" 3..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4) { splash.SetWaitFormDescription(translations.ReadingShedule+" 4..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_4) { splash.SetWaitFormDescription(translations.SavingShedule+" 4..."); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA) { splash.SetWaitFormDescription(translations.ReadingDateAndTimeD); }
+                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_SET_TIME_AND_DATA) { splash.SetWaitFormDescription(translations.SavingDateAndTimeD); }
             }
         }
 
@@ -1503,24 +1504,24 @@ namespace SR300.Komunikacja {
         /// </summary>
         public static string ShowSplashText() {
             string text = string.Empty;
-            if (Communication.KodRozkazu == 3) { text = (translations.DownloadingTheProgramVersion); }
-            if (Communication.KodRozkazu == 4) { text = (translations.ErasingFlashMemory); }
-            if (Communication.KodRozkazu == 5) { text = (translations.ReadingInputsD); }
-            if (Communication.KodRozkazu == 6) { text = (translations.SavingInputsD); }
-            if (Communication.KodRozkazu == 7) { text = (translations.ReadingOutputsD); }
-            if (Communication.KodRozkazu == 8) { text = (translations.SavingOutputsD); }
-            if (Communication.KodRozkazu == 9) { text = (translations.ReadingProgramSettingsD); }
-            if (Communication.KodRozkazu == 10) { text = (translations.SavingProgramSettingsD); }
-            if (Communication.KodRozkazu == 11) { text = (translations.ReadingShedule+" 1..."); }
-            if (Communication.KodRozkazu == 12) { text = (translations.SavingShedule+" 1..."); }
-            if (Communication.KodRozkazu == 13) { text = (translations.ReadingShedule+" 2..."); }
-            if (Communication.KodRozkazu == 14) { text = (translations.SavingShedule+" 2..."); }
-            if (Communication.KodRozkazu == 15) { text = (translations.ReadingShedule+" 3..."); }
-            if (Communication.KodRozkazu == 16) { text = (translations.SavingShedule+" 3..."); }
-            if (Communication.KodRozkazu == 17) { text = (translations.ReadingShedule+" 4..."); }
-            if (Communication.KodRozkazu == 18) { text = (translations.SavingShedule+" 4..."); }
-            if (Communication.KodRozkazu == 19) { text = (translations.ReadingDateAndTimeD); }
-            if (Communication.KodRozkazu == 20) { text = (translations.SavingDateAndTimeD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_VERSION) { text = (translations.DownloadingTheProgramVersion); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_INIT_ERASE_FLASH) { text = (translations.ErasingFlashMemory); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT) { text = (translations.ReadingInputsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT) { text = (translations.SavingInputsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT) { text = (translations.ReadingOutputsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT) { text = (translations.SavingOutputsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG) { text = (translations.ReadingProgramSettingsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG) { text = (translations.SavingProgramSettingsD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1) { text = (translations.ReadingShedule+" 1..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_1) { text = (translations.SavingShedule+" 1..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2) { text = (translations.ReadingShedule+" 2..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_2) { text = (translations.SavingShedule+" 2..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3) { text = (translations.ReadingShedule+" 3..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_3) { text = (translations.SavingShedule+" 3..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4) { text = (translations.ReadingShedule+" 4..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_4) { text = (translations.SavingShedule+" 4..."); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA) { text = (translations.ReadingDateAndTimeD); }
+            if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_SET_TIME_AND_DATA) { text = (translations.SavingDateAndTimeD); }
             return text;
         }
 
