@@ -32,7 +32,7 @@ namespace SR300
         {
             table.Clear();
 
-            AddRow(0, 250, (int)_SR300.TYP_KONFIGURACJI);
+            AddRow(0, 250, _SR300.TYP_KONFIGURACJI);
 
             AddRow(0, 251, _SR300.PlytkaDodatkowa_1 ? 1 : 0);
             AddRow(0, 252, _SR300.PlytkaDodatkowa_2 ? 1 : 0);
@@ -46,7 +46,7 @@ namespace SR300
         {
             table.Clear();
 
-            AddRow(0, 250, (int)_SR300.TYP_KONFIGURACJI);
+            AddRow(0, 250, _SR300.TYP_KONFIGURACJI);
 
             AddRow(0, 251, _SR300.PlytkaDodatkowa_1 ? 1 : 0);
             AddRow(0, 252, _SR300.PlytkaDodatkowa_2 ? 1 : 0);

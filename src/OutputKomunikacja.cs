@@ -194,29 +194,29 @@ namespace SR300
         {
             if (item.StrefaBytowa1 == true)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_1, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_1, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, 0, 0));
                 // CzasDzialania is used here as the delay, not as the duration. It is scaled by
                 // ten like any other delay.
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_1, TEventId.EV_ID_VENTILATION_CLOSE, CLOSE, TOutputSet.OUT_SET, (UInt16)item.CzasDzialania, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_1, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_1, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaBytowa2 == true)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_2, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_2, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_2, TEventId.EV_ID_VENTILATION_CLOSE, CLOSE, TOutputSet.OUT_SET, (UInt16)item.CzasDzialania, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_2, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_2, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaBytowa3 == true)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_3, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_3, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_3, TEventId.EV_ID_VENTILATION_CLOSE, CLOSE, TOutputSet.OUT_SET, (UInt16)item.CzasDzialania, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_3, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_3, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaBytowa4 == true)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_4, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_4, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_ALARM, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_4, TEventId.EV_ID_VENTILATION_CLOSE, CLOSE, TOutputSet.OUT_SET, (UInt16)item.CzasDzialania, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_4, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, (UInt16)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_VENTILATION_4, TEventId.EV_ID_VENTILATION_CLOSE, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
         }
 
@@ -230,26 +230,26 @@ namespace SR300
             if (item.StrefaPozarowa1)
             {
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_ALARM_2, OPEN_ALARM, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)item.CzasDzialania));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, (ushort)0, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, (ushort)0, (ushort)0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, 0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaPozarowa2)
             {
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, OPEN_ALARM, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)item.CzasDzialania));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, (ushort)0, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, (ushort)0, (ushort)0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, 0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaPozarowa3)
             {
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, OPEN_ALARM, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)item.CzasDzialania));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, (ushort)0, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, (ushort)0, (ushort)0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, 0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
             if (item.StrefaPozarowa4)
             {
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, OPEN_ALARM, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)item.CzasDzialania));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, (ushort)0, 0));
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, (ushort)0, (ushort)0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, CLOSE, TOutputSet.OUT_RESET, 0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, OPEN_VENTILATION, TOutputSet.OUT_RESET, 0, 0));
             }
         }
 
@@ -317,7 +317,7 @@ namespace SR300
         {
             if (item.StrefaPozarowa1)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, (ushort)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, 0, 0));
                 // CzasDzialania is taken in minutes here. With 2 it becomes 120 s, which is stored
                 // as 1200 tenths. To stay within UInt16 after both scalings, it must be at most
                 // 109.
@@ -325,17 +325,17 @@ namespace SR300
             }
             if (item.StrefaPozarowa2)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, (ushort)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_2, TEventId.EV_ID_ALARM_2, ACOUSTIC_SIGNAL, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)(item.CzasDzialania * 60)));
             }
             if (item.StrefaPozarowa3)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, (ushort)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_3, TEventId.EV_ID_ALARM_2, ACOUSTIC_SIGNAL, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)(item.CzasDzialania * 60)));
             }
             if (item.StrefaPozarowa4)
             {
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, (ushort)0, 0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_RESET_BUZZER, ACOUSTIC_SIGNAL, TOutputSet.OUT_RESET, 0, 0));
                 outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_4, TEventId.EV_ID_ALARM_2, ACOUSTIC_SIGNAL, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)(item.CzasDzialania * 60)));
             }
         }
@@ -390,7 +390,7 @@ namespace SR300
             {
                 // ID 0 always drives relay 1 on a summary fault, and it is recorded under fire
                 // zone 1 only. It has a delay but no duration.
-                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_SUMMARY_FAULT, TOutputsId.ID_OUT_RELAY_1, TOutputSet.OUT_SET, (ushort)item.Opoznienie, (ushort)0));
+                outputText.AppendLine(AddOutput(TZoneId.ZONE_ID_FIRE_1, TEventId.EV_ID_SUMMARY_FAULT, TOutputsId.ID_OUT_RELAY_1, TOutputSet.OUT_SET, (ushort)item.Opoznienie, 0));
             }
             if (item.ID == 13)
             {

@@ -122,7 +122,7 @@ namespace SR300.Controls
             Properties.EditFormat.FormatString = "p0";
             Properties.EditFormat.FormatType = FormatType.Numeric;
             // Each spin step of 0.01 moves the value by one percent.
-            Properties.Increment = (decimal)0.01;
+            Properties.Increment = 0.01m;
             Properties.Mask.EditMask = "p0";
 
             // MaxLength limits the characters typed, separately from MaxValue. It fits the edit

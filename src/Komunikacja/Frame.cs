@@ -830,7 +830,7 @@ namespace SR300.Komunikacja {
             while (Queue.Count >= 59) {
                 // Each record starts with two skipped bytes and a big-endian size word. A size
                 // other than 59 ends parsing, and any bytes left over are ignored.
-                Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 if (Size != 59) break;
                 // Multi-byte values arrive high byte first. For example, bytes 0x01 0x2C give 300.
                 row.BetweenVentilations1 = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
@@ -897,7 +897,7 @@ namespace SR300.Komunikacja {
                 row.inputState = Queue.Dequeue();
                 row.inputsRelation = Queue.Dequeue();
                 row.eventFlag = Queue.Dequeue();
-                row.crc = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                row.crc = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 DaneKomunikacja.inputDataSetDataTable.AddTInputDataSetRow(row);
             }
             // The input tables are cleared after parsing, and the parsed rows stay only in
@@ -919,15 +919,15 @@ namespace SR300.Komunikacja {
                 row.eventFlag = Queue.Dequeue();
                 row.outputId = Queue.Dequeue();
                 row.outputState = Queue.Dequeue();
-                row.delayTimeSek = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
-                row.setTimeSek = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                row.delayTimeSek = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
+                row.setTimeSek = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 // The set time is divided by 60 with integer division, so the fraction is lost.
                 // For example, 150 becomes 2 and 59 becomes 0. SAVE_OUTPUT sends the field without
                 // scaling it back.
                 if (row.setTimeSek > 0) {
                     row.setTimeSek = Convert.ToUInt16(row.setTimeSek / 60);
                 }
-                row.crc = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                row.crc = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 DaneKomunikacja.outputDataSetDataTable.AddTOutputDataSetRow(row);
             }
             Output.table.Clear();
@@ -941,7 +941,7 @@ namespace SR300.Komunikacja {
             // Settings records have no extra four-byte header. Each one carries its own two
             // skipped bytes and a size word that must equal 65.
             while (Queue.Count >= 65) {
-                Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 if (Size != 65) break;
                 ds.ConfigParametersRow row = ConfigParameters.table.NewConfigParametersRow();
                 // 14 four-byte values are read first, then seven single bytes, then two CRC words.
@@ -977,8 +977,8 @@ namespace SR300.Komunikacja {
                 row.odwrotnaPolaryzacja = Convert.ToByte(Queue.Dequeue());
                 
                 // Two CRC words follow the data, and both are kept as received without any check.
-                row.crcDane = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
-                row.crc = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                row.crcDane = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
+                row.crc = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                 // The zone ventilation times are not part of the payload and are reset to 0 for
                 // every received row.
                 row.timeVentilationZone1 = 0;
@@ -1037,13 +1037,13 @@ namespace SR300.Komunikacja {
                 // size word that must equal 7, followed by a big-endian year and five bytes for
                 // month, day, hour, minute and second.
                 while (Queue.Count >= 7) {
-                    Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue());
+                    Queue.Dequeue(); Queue.Dequeue(); ushort Size = (ushort)((Queue.Dequeue() << 8) | Queue.Dequeue());
                     if (Size != 7) break;
                     if (DataCzas.Data == null) {
                         DataCzas.Data.Clear();
                     }
                     ds.TimeDataRow row = DataCzas.Data.NewTimeDataRow();
-                    int R = Convert.ToInt32((ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue()));
+                    int R = (Queue.Dequeue() << 8) | Queue.Dequeue();
                     int M = Convert.ToInt32(Queue.Dequeue());
                     int d = Convert.ToInt32(Queue.Dequeue());
                     int h = Convert.ToInt32(Queue.Dequeue());
@@ -1089,7 +1089,7 @@ namespace SR300.Komunikacja {
                     Communication.CRC(ref CRC, (byte)row.P7_Dane);
                     row.P8_StanPoprzedni = Convert.ToInt32(Queue.Dequeue());
                     Communication.CRC(ref CRC, (byte)row.P8_StanPoprzedni);
-                    row.P9_CRC = Convert.ToInt32((ushort)((((ushort)Queue.Dequeue()) << 8) | Queue.Dequeue()));
+                    row.P9_CRC = (Queue.Dequeue() << 8) | Queue.Dequeue();
 
                     row.NazwaTypLoga = string.Empty;
                     row.NazwaInfo = string.Empty;
@@ -1260,7 +1260,7 @@ namespace SR300.Komunikacja {
                             || row.P6_Dane == 29
                             || row.P6_Dane == 32
                             ) {
-                                string Status = string.Empty;    //status bie¿¹cy
+                                string Status = string.Empty;    //status bieżący
                                 string Blad = string.Empty;      //dotyczy wszystkich typów awarii
 
 
