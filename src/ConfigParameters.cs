@@ -51,7 +51,7 @@ namespace SR300
         public static void InitKonfiguracja()
         {
             // CRC-CCITT starts from 0xFFFF.
-            UInt16 crc = 0xFFFF;
+            UInt16 crc = CUartTransmissionInfo.CRC_START_VALUE;
             table = new ds.ConfigParametersDataTable();
             ds.ConfigParametersRow row = table.NewConfigParametersRow();
 

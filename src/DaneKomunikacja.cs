@@ -128,7 +128,7 @@ namespace SR300
             // outputId, outputState, delayTimeSek, setTimeSek. That is four single bytes plus two
             // 16-bit values, eight bytes in all. Reordering the calls or the fields yields a
             // different crc.
-            ushort previousCrc = 0xFFFF;
+            ushort previousCrc = CUartTransmissionInfo.CRC_START_VALUE;
             var row = outputDataSetDataTable.NewTOutputDataSetRow();
             row.zoneId = Convert.ToByte(zoneID);
             CRC(ref previousCrc, row.zoneId);
@@ -152,7 +152,7 @@ namespace SR300
         /// </summary>
         public static void AddInputRow(int zoneId, int inputId, int inputState, int inputsRelation, int eventFlag)
         {
-            ushort previousCrc = 0xFFFF;
+            ushort previousCrc = CUartTransmissionInfo.CRC_START_VALUE;
             var row = inputDataSetDataTable.NewTInputDataSetRow();
             row.zoneId = Convert.ToByte(zoneId);
             CRC(ref previousCrc, row.zoneId);

@@ -138,7 +138,7 @@ namespace SR300
            // The checksum starts at 0xFFFF and takes the five bytes in record order: zone, input,
            // state, relation, event. Changing that order, or the start value, changes every stored
            // crc.
-           ushort crc = 0xFFFF;
+           ushort crc = CUartTransmissionInfo.CRC_START_VALUE;
 
            dsKomunikacja.TInputDataSetRow row = input.NewTInputDataSetRow();
 

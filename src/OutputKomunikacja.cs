@@ -68,7 +68,7 @@ namespace SR300
             // The checksum starts from 0xFFFF and is fed the six fields in the fixed order zone,
             // event, output, state, delay, duration. Changing that order or the seed changes every
             // stored crc.
-            UInt16 _crc = 0xFFFF;
+            UInt16 _crc = CUartTransmissionInfo.CRC_START_VALUE;
             dsKomunikacja.TOutputDataSetRow NewRow = output.NewTOutputDataSetRow();
 
             // Each enum is stored as one byte, so its underlying value must fit in 0..255.

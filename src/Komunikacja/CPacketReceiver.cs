@@ -40,7 +40,7 @@ namespace SR300.Komunikacja
         /// 0xFFFF is the CRC-CCITT seed. It must be restored at every frame start, or the end
         /// packet's CRC will not match.
         /// </summary>
-        private ushort m_obliczoneCrc = 0xFFFF;
+        private ushort m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
         private bool m_daneGotowe;
         private CPacketsQueue m_packetsQueue = new CPacketsQueue();
         private bool m_ignoreCRC;
@@ -341,7 +341,7 @@ namespace SR300.Komunikacja
                                     // A new accepted start discards anything left over from the
                                     // previous frame.
                                     m_packetsQueue.resetujKolejke();
-                                    m_obliczoneCrc = 0xFFFF;
+                                    m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
                                 }
                             }
                         }
@@ -365,7 +365,7 @@ namespace SR300.Komunikacja
                             // through setTimeout.
                             if (m_packetsQueue.getBufferFillCount() == 0)
                             {
-                                m_obliczoneCrc = 0xFFFF;
+                                m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
                                 m_timeoutCounter = 10;
                             }
                             // More than 40 packets in one frame overflow the queue. This is
@@ -446,7 +446,7 @@ namespace SR300.Komunikacja
             m_packetsQueue.resetujKolejke();
             m_wskaznikBajtuPakietu = -1;
             m_daneGotowe = false;
-            m_obliczoneCrc = 0xFFFF;
+            m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
         }
 
         public bool isTimeout()

@@ -13,7 +13,7 @@ namespace SR300.Komunikacja
         private CPacketsQueue m_packetsQueue = new CPacketsQueue();
         private byte[] m_pakietWysylany = new byte[MAX_ROZMIAR_PAKIETU];
         private int m_wskaznikBajtuPakietu = -1;
-        private ushort m_obliczoneCrc = 0xFFFF;  // start crc
+        private ushort m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
         private bool m_wysylanieZalaczone;
         private bool m_wysylaniePoZapelnieniu;
         private bool m_bHostMode;
@@ -141,7 +141,7 @@ namespace SR300.Komunikacja
                 {
                     if (packet.command == m_uartTransmissionInfo.TransmissionEndId)
                     {
-                        m_obliczoneCrc = 0xFFFF;  // przed rozpoczęciem naliczania
+                        m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;  // przed rozpoczęciem naliczania
                         m_wysylaniePoZapelnieniu = true;
                         m_wysylanieZalaczone = true;
                     }

@@ -93,7 +93,7 @@ namespace SR300.Komunikacja
             byte[] reply = QueueReceive.ToArray();
             if (reply.Length < FRAME_OVERHEAD) return false;
             int end = reply.Length - 4;
-            ushort crc = 0xFFFF;
+            ushort crc = CUartTransmissionInfo.CRC_START_VALUE;
             for (int i = 0; i < end; i++)
             {
                 crc = obliczCRC_CCITT(crc, reply[i]);

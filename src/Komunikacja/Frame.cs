@@ -200,7 +200,7 @@ namespace SR300.Komunikacja {
         public static void ERASE_FLASH() {
             // Every frame starts with the CRC seeded at 0xFFFF, and START, SEND and STOP all
             // update it. The value passed to STOP therefore covers the whole frame.
-            ushort CRC = 0xFFFF;
+            ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
             // The second argument of START is the number of records in the frame. Only the
             // settings write passes more than 1.
             Communication.START(ref CRC, 1);
@@ -211,7 +211,7 @@ namespace SR300.Komunikacja {
         }
 
         public static void REINITIALIZATION_LOGIC() {
-            ushort CRC = 0xFFFF;
+            ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_REINITIALIZATION_LOGIC);
             Communication.SEND(ref CRC, (ushort)1); // IL_Dane
@@ -220,7 +220,7 @@ namespace SR300.Komunikacja {
         }
 
         public static void INIT_FRAME(ushort init_command, ushort element_count) {
-            ushort CRC = 0xFFFF;
+            ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
             Communication.SEND(ref CRC, element_count);
@@ -234,7 +234,7 @@ namespace SR300.Komunikacja {
         /// </summary>
         public static void GET_FRAME(ushort init_command, ushort element_count, bool newElement)
         {
-            ushort CRC = 0xFFFF;
+            ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
             Communication.SEND(ref CRC, element_count);
@@ -303,7 +303,7 @@ namespace SR300.Komunikacja {
                     // Rows are split into frames of at most 144 records. At 7 bytes each, that is
                     // up to 1008 data bytes. For example, 300 rows give frames of 144, 144 and 12.
                     do {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
                         Communication.SEND(ref CRC, (ushort)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT);
@@ -352,7 +352,7 @@ namespace SR300.Komunikacja {
                     }
 
                     do {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         // At most 101 records per frame, at 10 bytes each, which gives a length
                         // word of up to 1010. For example, 150 rows give frames of 101 and 49.
                         ushort liczba = (ushort)(queue.Count >= 101 ? 101 : queue.Count);
@@ -394,7 +394,7 @@ namespace SR300.Komunikacja {
                         // A separate per-record CRC is computed over the data fields only,
                         // starting from 0xFFFF, and it is sent as the record's last word. It is
                         // distinct from the frame CRC.
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         row.x1outputTimeAlarmOpeningSec = Convert.ToUInt32(element.x1outputTimeAlarmOpeningSec);
                         Communication.CRC(ref CRC, row.x1outputTimeAlarmOpeningSec);
                         row.x1outputTimeClosingSec = Convert.ToUInt32(element.x1outputTimeClosingSec);
@@ -451,7 +451,7 @@ namespace SR300.Komunikacja {
                         queue.Enqueue(row);
                     }
                     do {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         // Up to 15 settings records share one frame. Each record has its own
                         // command 10 and length 65 header inside the frame, and START receives the
                         // record count.
@@ -561,7 +561,7 @@ namespace SR300.Komunikacja {
                     // Each zone gets its own frame. The command code depends on the zone: 1 to 4
                     // map to 12, 14, 16 and 18.
                     foreach (var item in queue) {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         Communication.START(ref CRC, 1);
                         // A ZoneID outside 1 to 4 writes no command word, which leaves the frame
                         // one word shorter.
@@ -616,7 +616,7 @@ namespace SR300.Komunikacja {
 
                         // The record CRC is recomputed over the payload from a fresh 0xFFFF, so
                         // any crc value read from the device or stored in the table is ignored.
-                        ushort CRCc = 0xFFFF;
+                        ushort CRCc = CUartTransmissionInfo.CRC_START_VALUE;
                         Communication.CRC(ref CRCc, item.BetweenVentilations1);
                         Communication.CRC(ref CRCc, item.VentilationActive1);
                         Communication.CRC(ref CRCc, item.Start1);
@@ -691,7 +691,7 @@ namespace SR300.Komunikacja {
                     }
 
                     do {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         // At most 144 ownership records of 7 bytes each go into one frame.
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
                         Communication.START(ref CRC, 1);
@@ -735,7 +735,7 @@ namespace SR300.Komunikacja {
                     }
 
                     do {
-                        ushort CRC = 0xFFFF;
+                        ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         // The same 144-record limit applies here, although SET_COMMAND always
                         // supplies a single row.
                         ushort liczba = (ushort)(queue.Count >= 144 ? 144 : queue.Count);
@@ -1069,7 +1069,7 @@ namespace SR300.Komunikacja {
                 // 0xFFFF.
                 while (Queue.Count >= 16) {
                     ds.LogsRow row = Log.tableLog.NewLogsRow();
-                    ushort CRC = 0xFFFF;
+                    ushort CRC = CUartTransmissionInfo.CRC_START_VALUE;
                     row.P1_NumerLoga = Convert.ToInt32(_Program.ConvertByteToUint32(Queue));
                     // Values are fed to the CRC in the widths they had on the wire, so the
                     // narrowing casts here must stay in step with the reads above.
