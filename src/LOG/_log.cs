@@ -204,12 +204,12 @@ namespace SR300.LOG
         /// </summary>
         public static string GetInputFunkcjaName(int ID)
         {
-            string NazwaWejscie = string.Empty;
+            string NazwaFunkcja = string.Empty;
 			foreach (ds.InputRow item in Input.table)
 			{
                 if (item.ID == ID)
 				{
-					NazwaWejscie = item.NazwaFunkcja;
+					NazwaFunkcja = item.NazwaFunkcja;
 				}
             }
 
@@ -217,10 +217,10 @@ namespace SR300.LOG
             {
                 if (item.ID == ID)
                 {
-                    NazwaWejscie = item.NazwaFunkcja;
+                    NazwaFunkcja = item.NazwaFunkcja;
                 }
             }
-            return NazwaWejscie;
+            return NazwaFunkcja;
         }
 
         /// <summary>
@@ -254,12 +254,12 @@ namespace SR300.LOG
         /// </summary>
         public static string GetOutputFunkcjaName(int ID)
         {
-            string NazwaWejscie = string.Empty;
+            string NazwaFunkcja = string.Empty;
             foreach (ds.OutputRow item in Output.table)
             {
                 if (item.ID == ID)
                 {
-                    NazwaWejscie = item.NazwaFunkcja;
+                    NazwaFunkcja = item.NazwaFunkcja;
                 }
             }
 
@@ -267,10 +267,10 @@ namespace SR300.LOG
             {
                 if (item.ID == ID)
                 {
-                    NazwaWejscie = item.NazwaFunkcja;
+                    NazwaFunkcja = item.NazwaFunkcja;
                 }
             }
-            return NazwaWejscie;
+            return NazwaFunkcja;
         }
     }
 }
