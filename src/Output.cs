@@ -263,12 +263,12 @@ namespace SR300
                 else
                 {
                     int Funkcja_ID = 0;
-                    // The function comes from the application settings row for this output (InOut
-                    // == 1). If several rows match, the last one wins. If none match, it stays 0
-                    // and the name becomes empty.
+                    // The function comes from the application settings row for this output. If
+                    // several rows match, the last one wins. If none match, it stays 0 and the name
+                    // becomes empty.
                     foreach (var k in ApplicationSettings.table)
                     {
-                        if (k.InOut == 1 && k.ID == ID)
+                        if (k.InOut == (int)ApplicationSettings.InOut.Out && k.ID == ID)
                         {
                             Funkcja_ID = k.IDFunction;
                         }

@@ -1114,13 +1114,13 @@ namespace SR300.Komunikacja {
                         row.NazwaInfo = string.Empty;
                     }
 
-                    if (row.P3_Typ == 0) { 
+                    if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_START_PROGRAM) { 
                         row.LogOK = row.P7_Dane == 3;
                     }
-                    else if (row.P3_Typ == 1) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_CONFIGURATION_DOWNLOADED) {
                         row.LogOK = row.P7_Dane == 3;
                     }
-                    else if (row.P3_Typ == 2) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_FIRE_ACTIVE) {
                         string Strefa = string.Empty;
                         row.NazwaInfo = string.Empty;
                         // P5_Dane values 0 to 3 name zones 1 to 4. Any other value leaves the zone
@@ -1134,7 +1134,7 @@ namespace SR300.Komunikacja {
                         string x = string.Empty; if (row.P7_Dane == 4) { x = " - ALARM"; }
                         row.NazwaInfo += Strefa + x;
                     }
-                    else if (row.P3_Typ == 3) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_PREALARM_ACTIVE) {
                         string Strefa = string.Empty;
                         row.NazwaInfo = string.Empty;
                         switch (row.P5_Dane) {
@@ -1146,7 +1146,7 @@ namespace SR300.Komunikacja {
                         string x = string.Empty; if (row.P7_Dane == 4) { x = " - " + translations.PREALARM; }
                         row.NazwaInfo += Strefa + x;
                     }
-                    else if (row.P3_Typ == 4) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_RESET_ACTIVE) {
                         row.NazwaInfo = string.Empty;
                         switch (row.P7_Dane) {
                             case 1: row.NazwaInfo += translations.FAILURE_RESET_START; break;
@@ -1154,7 +1154,7 @@ namespace SR300.Komunikacja {
                             case 4: row.NazwaInfo += translations.RESET_ACTIVE; break;
                         }
                     }
-                    else if (row.P3_Typ == 5) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_FIRE_WORK_CONFIRMATION) {
                         string Strefa = string.Empty;
                         row.NazwaInfo = string.Empty;
                         switch (row.P5_Dane) {
@@ -1173,13 +1173,13 @@ namespace SR300.Komunikacja {
                         }
                         row.NazwaInfo += Strefa + x;
                     }
-                    else if (row.P3_Typ == 6) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_ACTUATORS_SERVICE_MODE) {
                         switch (row.P7_Dane) {
                             case 3: row.NazwaInfo += translations.SERVICE_MODE_END; break;
                             case 4: row.NazwaInfo += translations.SERVICE_MODE_START; break;
                         }
                     }
-                    else if (row.P3_Typ == 7) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_POWER_SUPPLY_FAULT) {
                         switch (row.P7_Dane) {
                             case 3: row.NazwaInfo += translations.FAILURE_ACTIVE; break;
                             case 4: row.NazwaInfo += translations.FAILURE_NOT_ACTIVE; break;
@@ -1189,7 +1189,7 @@ namespace SR300.Komunikacja {
                         row.Uszkodzenie = true;
                         row.UszkodzenieZbiorcze = true;
                     }
-                    else if (row.P3_Typ == 8) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_BATTERY_WORKING) {
                         switch (row.P7_Dane) {
                             case 3: row.NazwaInfo += translations.POWER_FROM_BATERIES_END; break;
                             case 4: row.NazwaInfo += translations.POWER_FROM_BATTERIES_START; break;
@@ -1197,7 +1197,7 @@ namespace SR300.Komunikacja {
                         row.Uszkodzenie = true;
                         row.UszkodzenieZbiorcze = true;
                     }
-                    else if (row.P3_Typ == 10) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_INPUT_FAULT) {
                         // For inputs, states 1, 2 and 6 (short circuit, open circuit and fuse
                         // damage, per the texts below) mark a fault, whether they appear as the
                         // new state or the previous one.
@@ -1225,7 +1225,7 @@ namespace SR300.Komunikacja {
                             row.Uszkodzenie = true;
                         }
                     }
-                    else if (row.P3_Typ == 11) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_OUTPUT_FAULT) {
                         row.NazwaInfo = _SR300.GetOutputName(row.P6_Dane).ToUpper();
                         // Outputs 33 and 34 use the plain state codes. The list below uses the
                         // bit-encoded actuator state, and every other output uses a simple 0/1
@@ -1333,7 +1333,7 @@ namespace SR300.Komunikacja {
                             }
                         }
                     }
-                    else if (row.P3_Typ == 12) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_EEPROM_FAULT) {
                         // Types 12 to 14 are always faults. LogOK is true only for states 3 and 4,
                         // replacing the CRC result.
                         row.Uszkodzenie = true;
@@ -1348,7 +1348,7 @@ namespace SR300.Komunikacja {
                             row.LogOK = false;
                         }
                     }
-                    else if (row.P3_Typ == 13) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_FLASH_FAULT) {
                         row.Uszkodzenie = true;
                         row.LogOK = row.P7_Dane == 3;
                         if (row.P7_Dane == 3) {
@@ -1361,7 +1361,7 @@ namespace SR300.Komunikacja {
                             row.LogOK = false;
                         }
                     }
-                    else if (row.P3_Typ == 14) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_TYPE_QUARTZ_FAULT) {
                         row.Uszkodzenie = true;
                         row.LogOK = row.P7_Dane == 3;
                         if (row.P7_Dane == 3) {
@@ -1374,7 +1374,7 @@ namespace SR300.Komunikacja {
                             row.LogOK = false;
                         }
                     }
-                    else if (row.P3_Typ == 15) {
+                    else if (row.P3_Typ == (int)_SR300.LogType.ENUM_LOG_CLEAR_LOGS) {
                         // The log-cleared entry is always marked valid.
                         row.NazwaInfo = translations.LOGS_DELETED_DONE;
                         row.LogOK = true;
