@@ -1478,24 +1478,8 @@ namespace SR300.Komunikacja {
         /// </summary>
         public static void ShowSplashText(DevExpress.XtraSplashScreen.SplashScreenManager splash) {
             if (splash.IsSplashFormVisible) {
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_VERSION) { splash.SetWaitFormDescription(translations.DownloadingTheProgramVersion); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_INIT_ERASE_FLASH) { splash.SetWaitFormDescription(translations.ErasingFlashMemory); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_INPUT) { splash.SetWaitFormDescription(translations.ReadingInputsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_INPUT) { splash.SetWaitFormDescription(translations.SavingInputsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_OUTPUT) { splash.SetWaitFormDescription(translations.ReadingOutputsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_OUTPUT) { splash.SetWaitFormDescription(translations.SavingOutputsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_CONFIG) { splash.SetWaitFormDescription(translations.ReadingProgramSettingsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_CONFIG) { splash.SetWaitFormDescription(translations.SavingProgramSettingsD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_1) { splash.SetWaitFormDescription(translations.ReadingShedule+" 1..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_1) { splash.SetWaitFormDescription(translations.SavingShedule+" 1..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_2) { splash.SetWaitFormDescription(translations.ReadingShedule+" 2..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_2) { splash.SetWaitFormDescription(translations.SavingShedule+" 2..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_3) { splash.SetWaitFormDescription(translations.ReadingShedule+" 3..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_3) { splash.SetWaitFormDescription(translations.SavingShedule+" 3..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_HARMONOGRAM_4) { splash.SetWaitFormDescription(translations.ReadingShedule+" 4..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_HARMONOGRAM_4) { splash.SetWaitFormDescription(translations.SavingShedule+" 4..."); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_GET_DATA_STRUCTURE_SET_TIME_AND_DATA) { splash.SetWaitFormDescription(translations.ReadingDateAndTimeD); }
-                if (Communication.KodRozkazu == (int)ROZKAZY.COM_SET_DATA_STRUCTURE_SET_TIME_AND_DATA) { splash.SetWaitFormDescription(translations.SavingDateAndTimeD); }
+                string text = ShowSplashText();
+                if (text.Length > 0) { splash.SetWaitFormDescription(text); }
             }
         }
 
